@@ -1,0 +1,26 @@
+[System.Serializable]
+public class MoveG : UnityEngine.MonoBehaviour {
+	public UnityEngine.GameObject OwnerObject;
+
+	public object CameraTransform;
+	public int FrameCount;
+
+	public virtual void  Start (){
+		CameraTransform = UnityEngine.Camera.main.transform;
+	}
+
+	// Update is called once per frame
+	public virtual void  Update (){
+		UnityEngine.Transform view = (UnityEngine.Transform)CameraTransform;
+		rigidbody.AddForce ((view.forward) * 3);
+		// Forward force of 3 applies every frame, and from frame 51 on a small downward pull is
+		// added too.
+		if (FrameCount > 50){
+			rigidbody.AddForce ((view.up) * -0.2f);
+		}
+		FrameCount += 1;
+	}
+
+	public virtual void  Main (){
+	}
+}

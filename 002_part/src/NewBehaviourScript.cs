@@ -1,0 +1,79 @@
+using System;
+using System.Collections;
+using System.Text.RegularExpressions;
+using UnityEngine;
+
+[Serializable]
+public class NewBehaviourScript : MonoBehaviour
+{
+    public Texture2D Picture;
+
+    public virtual void OnGUI()
+    {
+    }
+
+    public NewBehaviourScript()
+    {
+        this.urlcode = "http://www.threadbombing.com/data/media/20/17-I-lol.jpg";
+    }
+
+    public virtual void Update()
+    {
+        var t = true;
+        // ReadName runs, and starts a new download, every frame until a download finishes and
+        // clears useurl.
+        if (this.useurl == t)
+        {
+            this.ReadName();
+        }
+
+        if (this.UrlPending)
+        {
+            this.renderer.material.mainTexture = this.Picture;
+        }
+    }
+
+    public bool useurl;
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void ReadName()
+    {
+        var name = this.gameObject.name;
+        // The name is split on ';', and any part that starts with "url" once spaces are removed
+        // gives the address.
+        var nameSplit = name.Split(";"[0]);
+        string g;
+        
+        foreach (var part in nameSplit)
+        {
+            g = Regex.Replace(part, " ", string.Empty);
+            if (g.StartsWith("url"))
+            {
+                // For "urlabc", the length is 6, so l is 3 and "abc" is taken after the prefix.
+                var l = g.Length - 3;
+                this.urlcode = g.Substring(3, l);
+                this.UrlPending = true;
+                this.StartCoroutine(this.DownloadIM());
+            }
+        }
+    }
+
+    public string urlcode;
+
+    public bool UrlPending;
+
+    public virtual IEnumerator DownloadIM()
+    {
+        var www = new WWW(this.urlcode);
+        yield return www;
+        this.Picture = www.texture;
+        this.useurl = false;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
