@@ -452,7 +452,7 @@ public class MakeMap : MonoBehaviour
                     Debug.Log(RuntimeServices.op_Addition("I DID IT", sExp1.Substring(26, checked(sExp1.Length - 26))));
                     checked
                     {
-                        textmore(sExp1.Substring(26, sExp1.Length - 26), sExp1.Substring(20, sExp1.Length - 26));
+                        textmore(sExp1.Substring(26, sExp1.Length - 26), sExp1.Substring(26, sExp1.Length - 26));
                     }
                 }
                 if (sExp1.StartsWith("Object.Mesh.texture="))
@@ -602,7 +602,7 @@ public class MakeMap : MonoBehaviour
                     Debug.Log(RuntimeServices.op_Addition("I DID IT", sExp.Substring(26, checked(sExp.Length - 26))));
                     checked
                     {
-                        textmore(sExp.Substring(26, sExp.Length - 26), sExp.Substring(20, sExp.Length - 26));
+                        textmore(sExp.Substring(26, sExp.Length - 26), sExp.Substring(26, sExp.Length - 26));
                     }
                 }
                 if (sExp.StartsWith("Object.Mesh.texture="))
@@ -808,6 +808,11 @@ public class MakeMap : MonoBehaviour
     }
     public virtual void textmore(object scaleX, object scaleY)
     {
+        object obj = null;
+        findint(scaleX, "tex");
+        obj = tempint;
+        findint(scaleY, "tex");
+        justspawned.renderer.material.mainTextureScale = new Vector2(RuntimeServices.UnboxSingle(obj), RuntimeServices.UnboxSingle(tempint));
     }
     /// <summary>
     /// Only "Logo", "Grass" and "Wood" change the texture, and the match is case-sensitive. Any
@@ -877,6 +882,7 @@ public class MakeMap : MonoBehaviour
     }
     public virtual void sortUntil(object list)
     {
+        UnityRuntimeServices.Invoke(list, "Sort", new object[] { }, typeof(MonoBehaviour));
     }
     public virtual void addUntilInt(object n, object min, object list)
     {
