@@ -68,7 +68,7 @@ namespace UnityEngine
                 }
                 if (enter > 0 && enter <= exit && enter <= maxDistance && (hitInfo.collider == null || enter < hitInfo.distance))
                 {
-                    hitInfo = new RaycastHit { collider = collider, distance = enter, point = origin + d * enter };
+                    hitInfo = new RaycastHit { collider = collider, distance = enter };
                 }
             }
             return hitInfo.collider != null;

@@ -179,7 +179,6 @@ namespace UnityEngine
         public Rigidbody rigidbody => go.rigidbody;
         public Renderer renderer => go.renderer;
         public AudioSource audio => go.audio;
-        public Animation animation => go.animation;
 
         public override string name
         {
@@ -380,15 +379,10 @@ namespace UnityEngine
     public class Animation : Component
     {
         public bool isPlaying;
-        public string playing;
 
         public void Play() => isPlaying = true;
 
-        public void Play(string animation)
-        {
-            playing = animation;
-            Play();
-        }
+        public void Play(string animation) => Play();
 
         public void Stop() => isPlaying = false;
     }
