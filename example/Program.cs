@@ -34,7 +34,9 @@ while ((line = Console.ReadLine()) != null)
             scene.Command.name = text;
             continue;
         case "rename":
-            GameObject.Find(words[1]).name = string.Join(" ", words.Skip(2));
+            var found = GameObject.Find(words[1]);
+            if (found == null) Console.WriteLine("no object named " + words[1]);
+            else found.name = string.Join(" ", words.Skip(2));
             continue;
         case "objects":
             foreach (var o in Host.Objects)
