@@ -294,9 +294,14 @@ public class MakeMap : MonoBehaviour
                 if (sExp1.StartsWith("Object.attach"))
                 {
                     // "Object.attach" is 13 characters long, so the rest of the statement is the
-                    // parent's name. GameObject.Find returns null when no object has that name.
+                    // parent's name. GameObject.Find returns null when no object has that name,
+                    // and then the object is left unattached.
                     string sExp2 = sExp1.Substring(13, checked(sExp1.Length - 13));
-                    justspawned.transform.parent = GameObject.Find(sExp2).transform;
+                    GameObject parent = GameObject.Find(sExp2);
+                    if (parent != null)
+                    {
+                        justspawned.transform.parent = parent.transform;
+                    }
                 }
                 if (sExp1.StartsWith("Object.flag"))
                 {
@@ -707,7 +712,7 @@ public class MakeMap : MonoBehaviour
         findint(z, "rot");
         obj3 = tempint;
         sprotation.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(obj), RuntimeServices.UnboxSingle(obj2), RuntimeServices.UnboxSingle(obj3));
-        justspawned.transform.rotation = Quaternion.Euler(RuntimeServices.UnboxSingle(obj), (float)0, (float)0);
+        justspawned.transform.rotation = Quaternion.Euler(RuntimeServices.UnboxSingle(obj), RuntimeServices.UnboxSingle(obj2), RuntimeServices.UnboxSingle(obj3));
     }
     /// <summary>
     /// The result always goes to tempint and test2, even when parsing fails, and a failed parse

@@ -8,14 +8,13 @@ public class DestroyG : MonoBehaviour {
 	public DestroyG (){
 		time = 2;
 	}
-	// Update is called once per frame
-	public virtual void  Update (){
+	// Start is called once, before the first frame's Update
+	public virtual void  Start (){
 		StartCoroutine(pause());
 	}
 	
 	/// <summary>
-	/// This runs once per frame start, so the first call to finish spawns the explosion and
-	/// destroys the object.
+	/// This runs once, so one explosion is spawned when the object is destroyed.
 	/// </summary>
 	public virtual IEnumerator  pause (){
 		yield return new WaitForSeconds (time);

@@ -277,13 +277,17 @@ public class GunController : UnityEngine.MonoBehaviour
 					}
 					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)10, (float)120, (float)120), (UnityEngine.Texture)grab))
 					{
-						// Grab only copies the current tap target; Update does the actual carrying
-						// from the next frame on.
-						HeldObject = TargetObject;
-						infloat = true;
+						// Grab only copies the current tap target, if it has a Rigidbody; Update
+						// does the actual carrying from the next frame on.
+						if (TargetObject.rigidbody != null)
+						{
+							HeldObject = TargetObject;
+							infloat = true;
+						}
 					}
 					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 260), (float)10, (float)120, (float)120), (UnityEngine.Texture)Sign1))
 					{
+						infloat = false;
 						HeldObject = empty;
 					}
 				}
@@ -443,8 +447,9 @@ public class GunController : UnityEngine.MonoBehaviour
 
 	/// <summary>
 	/// The pistol (7) waits 0.1 s and pushes with force 100, and the machine gun (6) waits 0.2 s
-	/// with 500. Both cast 100 units from their flash object, and the hit collider's object needs a
-	/// Rigidbody. Both flashes are turned off at the end whichever weapon fired.
+	/// with 500, along the shot. Both cast 100 units from their flash object, and a hit collider
+	/// whose object has no Rigidbody is not pushed. Both flashes are turned off at the end
+	/// whichever weapon fired.
 	/// </summary>
 	public virtual System.Collections.IEnumerator Bullettest()
 	{
@@ -463,9 +468,9 @@ public class GunController : UnityEngine.MonoBehaviour
 			((UnityEngine.Component)this).audio.clip = G19;
 			((UnityEngine.Component)this).audio.Play();
 			ForwardDirection = akflash2.transform.TransformDirection(UnityEngine.Vector3.forward);
-			if (UnityEngine.Physics.Raycast(akflash2.transform.position, (UnityEngine.Vector3)ForwardDirection, out hitgun, (float)100))
+			if (UnityEngine.Physics.Raycast(akflash2.transform.position, (UnityEngine.Vector3)ForwardDirection, out hitgun, (float)100) && ((UnityEngine.Component)hitgun.collider).gameObject.rigidbody != null)
 			{
-				((UnityEngine.Component)hitgun.collider).gameObject.rigidbody.AddForce(((UnityEngine.Component)((UnityEngine.Component)hitgun.collider).gameObject.rigidbody).transform.forward * (float)100);
+				((UnityEngine.Component)hitgun.collider).gameObject.rigidbody.AddForce((UnityEngine.Vector3)ForwardDirection * (float)100);
 				UnityEngine.Debug.Log((object)"NOE!");
 			}
 		}
@@ -475,9 +480,9 @@ public class GunController : UnityEngine.MonoBehaviour
 			((UnityEngine.Component)this).audio.clip = M16;
 			((UnityEngine.Component)this).audio.Play();
 			ForwardDirection = akflash.transform.TransformDirection(UnityEngine.Vector3.forward);
-			if (UnityEngine.Physics.Raycast(akflash.transform.position, (UnityEngine.Vector3)ForwardDirection, out hitgun, (float)100))
+			if (UnityEngine.Physics.Raycast(akflash.transform.position, (UnityEngine.Vector3)ForwardDirection, out hitgun, (float)100) && ((UnityEngine.Component)hitgun.collider).gameObject.rigidbody != null)
 			{
-				((UnityEngine.Component)hitgun.collider).gameObject.rigidbody.AddForce(((UnityEngine.Component)((UnityEngine.Component)hitgun.collider).gameObject.rigidbody).transform.forward * (float)500);
+				((UnityEngine.Component)hitgun.collider).gameObject.rigidbody.AddForce((UnityEngine.Vector3)ForwardDirection * (float)500);
 				UnityEngine.Debug.Log((object)"YEAH!");
 			}
 		}
@@ -528,7 +533,7 @@ public class GunController : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// True grows the target by 0.2 on each axis and false shrinks it by the same amount. Shrinking
 	/// stops once x is 0.3 or less, so a 1.0 cube shrinks at most four times, ending at 0.2. The
-	/// ±0.4 mass change applies to this controller's own Rigidbody.
+	/// ±0.4 mass change applies to the target's Rigidbody, if it has one.
 	/// </summary>
 	public virtual void SizeTest(bool ohHai)
 	{
@@ -544,7 +549,10 @@ public class GunController : UnityEngine.MonoBehaviour
 			scale = TargetObject.transform.localScale;
 			scale.z += 0.2f;
 			TargetObject.transform.localScale = scale;
-			((UnityEngine.Component)this).rigidbody.mass = ((UnityEngine.Component)this).rigidbody.mass + 0.4f;
+			if (TargetObject.rigidbody != null)
+			{
+				TargetObject.rigidbody.mass = TargetObject.rigidbody.mass + 0.4f;
+			}
 		}
 		if (ohHai == false && TargetObject.transform.localScale.x > 0.3f)
 		{
@@ -557,7 +565,10 @@ public class GunController : UnityEngine.MonoBehaviour
 			scale = TargetObject.transform.localScale;
 			scale.z -= 0.2f;
 			TargetObject.transform.localScale = scale;
-			((UnityEngine.Component)this).rigidbody.mass = ((UnityEngine.Component)this).rigidbody.mass - 0.4f;
+			if (TargetObject.rigidbody != null)
+			{
+				TargetObject.rigidbody.mass = TargetObject.rigidbody.mass - 0.4f;
+			}
 		}
 	}
 
@@ -882,7 +893,7 @@ public class GunController : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Menu) && onego == trueValue)
+		if (useguns == trueValue && UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Menu) && onego == trueValue)
 		{
 			nopause = nopause == false;
 			invpause.active = nopause == false;

@@ -33,9 +33,9 @@ public class GrassAI : MonoBehaviour
 		myTransform.rotation = Quaternion.Slerp(myTransform.rotation, 
 		                                        Quaternion.LookRotation(target.position - myTransform.position), rotationSpeed * Time.deltaTime);
 		
-		// Yaw is forced to 180 every frame and replaces the Slerp result, so the sprite keeps one
-		// facing.
-		sprotation.eulerAngles = new Vector3(myTransform.rotation.x,180 , myTransform.rotation.z);
+		// Yaw is forced to 180 every frame and replaces the Slerp result's yaw, so the sprite keeps
+		// one facing and only its tilt follows the player.
+		sprotation.eulerAngles = new Vector3(myTransform.rotation.eulerAngles.x,180 , myTransform.rotation.eulerAngles.z);
 		myTransform.rotation = sprotation;
 		
 	}

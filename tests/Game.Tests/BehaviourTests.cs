@@ -43,14 +43,17 @@ public class BehaviourTests
     }
 
     [Fact]
-    public void DestroyGLeavesOneExplosionAfterItsTime()
+    public void DestroyGLeavesOneExplosionAfterItsTimeEvenOverAPause()
     {
         Play.Started();
         Play.Tool(4);
         Play.Click(Play.Spawn);
         var grenade = GameObject.Find("Grenade(Clone)");
         Assert.Equal(2, grenade.GetComponent<DestroyG>().time);
-        Host.Frame(95);
+        Host.Key(KeyCode.Menu);
+        Host.Frame(3);
+        Host.Key(KeyCode.Menu);
+        Host.Frame(94);
         Assert.Null(GameObject.Find("Explode(Clone)"));
         Host.Frame(10);
         Assert.DoesNotContain(grenade, Host.Objects);
@@ -87,15 +90,15 @@ public class BehaviourTests
     }
 
     [Fact]
-    public void GrassAiShowsItsTextureAndKeepsYaw180()
+    public void GrassAiShowsItsTextureAndKeepsItsTiltAtYaw180()
     {
         new Scene();
         Host.Frame();
         var grass = GameObject.Find("grass");
-        grass.transform.eulerAngles = new Vector3(0, 30, 0);
+        grass.transform.eulerAngles = new Vector3(20, 30, 10);
         Host.Frame();
         Assert.Equal("textureGrass", grass.renderer.material.mainTexture.name);
-        Assert.Equal(180, grass.transform.eulerAngles.y, 3);
+        Assert.Equal("(20.0, 180.0, 10.0)", grass.transform.eulerAngles.ToString());
     }
 
     [Fact]

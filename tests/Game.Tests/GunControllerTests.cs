@@ -116,8 +116,11 @@ public class GunControllerTests
     {
         var gun = Play.Started().Gun;
         Play.Click(Play.Spawn);
-        gun.TargetObject = (GameObject)gun.cube;
+        gun.TargetObject = new GameObject("wall");
         Play.Tool(1);
+        Play.Click(Play.Spawn);
+        Assert.False(gun.infloat);
+        gun.TargetObject = (GameObject)gun.cube;
         Play.Click(Play.Spawn);
         Host.Frame();
         var held = gun.HeldObject.transform;
@@ -126,8 +129,12 @@ public class GunControllerTests
         Play.Click(Play.Ninja);
         Host.Frame(5);
         Assert.True(held.position.y < 69 && held.rigidbody.useGravity);
+        Play.Click(Play.Spawn);
+        Host.Frame();
         Play.Click(Play.Change);
-        Assert.Equal(gun.empty, gun.HeldObject);
+        Host.Frame();
+        Assert.Equal((gun.empty, false, new Vector3(0, 0, 0)), (gun.HeldObject, gun.infloat, gun.empty.transform.position));
+        Assert.Equal("(0.0, 69.0, -32.0)", held.position.ToString());
     }
 
     [Fact]
@@ -138,7 +145,7 @@ public class GunControllerTests
         var cube = gun.TargetObject = (GameObject)gun.cube;
         Play.Tool(2);
         Play.Click(Play.Spawn);
-        Assert.Equal((1.2f, 1.4f), (cube.transform.localScale.y, gun.rigidbody.mass));
+        Assert.Equal((1.2f, 1.4f, 1f), (cube.transform.localScale.y, cube.rigidbody.mass, gun.rigidbody.mass));
         for (int i = 0; i < 6; i++)
         {
             Play.Click(Play.Ninja);
@@ -196,7 +203,15 @@ public class GunControllerTests
         var target = ((GameObject)gun.cube).rigidbody;
         target.useGravity = false;
         target.transform.position = new Vector3(0, 68, -25);
+        target.transform.rotation = Quaternion.Euler(0, 90, 0);
+        var wall = new GameObject("wall");
+        wall.AddComponent<Collider>();
+        wall.transform.position = new Vector3(0, 68, -30);
         Play.Tool(6);
+        Play.Click(Play.Spawn);
+        Host.Frame(15);
+        Assert.False(gun.akflash.active);
+        wall.active = false;
         Play.Click(Play.Spawn);
         Assert.True(gun.akflash.active);
         Host.Frame(15);
@@ -220,12 +235,16 @@ public class GunControllerTests
     }
 
     [Fact]
-    public void ToolsOffHidesModelsAndHud()
+    public void ToolsOffHidesModelsAndHudAndMenuKeyStillPauses()
     {
         var gun = Play.Started("flag:gui=false").Gun;
         Host.Frame();
         Assert.False(gun.Weapon.active || gun.Pgun.active || gun.ak.active || gun.RocketLauncherModel.active);
         Assert.Empty(Host.Draws);
+        Host.Key(KeyCode.Menu);
+        Assert.False(GunController.nopause);
+        Host.Key(KeyCode.Menu);
+        Assert.True(GunController.nopause);
     }
 
     [Fact]
