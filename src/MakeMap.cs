@@ -146,17 +146,16 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator DownloadIM()
     {
-        bool a = true;
-        bool abc = false;
-        if (!UseAltUrl && !abc)
+        bool urlChosen = false;
+        if (!UseAltUrl && !urlChosen)
         {
             ActiveUrl = urlFIR;
-            abc = true;
+            urlChosen = true;
         }
-        if (UseAltUrl == a && !abc)
+        if (UseAltUrl && !urlChosen)
         {
             ActiveUrl = urlALT;
-            abc = true;
+            urlChosen = true;
         }
         TextureRequest = new WWW((string)RuntimeServices.Coerce(TexPicURL[listendTexPic], typeof(string)));
         yield return TextureRequest;
@@ -168,7 +167,7 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void AddImage()
     {
-        listendTexPic = checked(listendTexPic + 1);
+        listendTexPic = listendTexPic + 1;
     }
     public virtual void Start()
     {
@@ -186,38 +185,37 @@ public class MakeMap : MonoBehaviour
     }
     public virtual void DrawModsGui()
     {
-        bool a = true;
-        if (booltest == a)
+        if (booltest)
         {
-            GUI.Label(new Rect((float)0, (float)0, (float)100, (float)50), "This is the text string for a Label Control");
+            GUI.Label(new Rect(0, 0, 100, 50), "This is the text string for a Label Control");
         }
-        if (invp.active == a)
+        if (invp.active)
         {
             if (invp.name == "mods")
             {
                 GUI.skin = customSkin;
                 // The box is inset by 15 pixels on every side of the screen.
-                GUI.Box(checked(new Rect((float)15, (float)15, (float)(Screen.width - 30), (float)(Screen.height - 30))), "Mods");
+                GUI.Box(new Rect(15, 15, Screen.width - 30, Screen.height - 30), "Mods");
             }
             if (invp.name == "mods")
             {
                 // The editor text is limited to 20000 characters.
-                ANUS = GUI.TextArea(checked(new Rect((float)30, (float)50, (float)(Screen.width / 2 + 130), (float)(Screen.height - 95))), ANUS, (int)20000);
+                ANUS = GUI.TextArea(new Rect(30, 50, Screen.width / 2 + 130, Screen.height - 95), ANUS, 20000);
                 GUI.skin = customSkin;
-                if (GUI.Button(new Rect((float)checked(Screen.width - 90), (float)30, (float)60, (float)30), "Close"))
+                if (GUI.Button(new Rect(Screen.width - 90, 30, 60, 30), "Close"))
                 {
                     invp.active = false;
                 }
                 // The default script is restored first. Then the old objects are cleared before
                 // the text is run again.
-                if (GUI.Button(new Rect((float)checked(Screen.width - 90), (float)70, (float)60, (float)30), "Reset"))
+                if (GUI.Button(new Rect(Screen.width - 90, 70, 60, 30), "Reset"))
                 {
                     ANUS = "new Object = base_Flat;Object.rotation.x = 0;Object.rotation.y = 0;Object.rotation.z = 0;Object.x = -1;Object.y = 63;Object.z = 2;SetLocation(Object);Spawn(Object);SetScale(Object);Object.scale.x = 100;Object.scale.y = 1;Object.scale.z = 100;Object.Mesh.texture = Grass;Object = Camera;Object.x = 0;Object.y = 68;Object.z = -35;SetLocationLatter(Object);";
                     RESET();
                     fileContents = ANUS;
                     Script();
                 }
-                if (GUI.Button(new Rect((float)checked(Screen.width - 90), (float)110, (float)60, (float)30), "Load"))
+                if (GUI.Button(new Rect(Screen.width - 90, 110, 60, 30), "Load"))
                 {
                     // RESET must come before Script so that the previous objects are destroyed
                     // before new ones are spawned.
@@ -225,7 +223,7 @@ public class MakeMap : MonoBehaviour
                     fileContents = ANUS;
                     Script();
                 }
-                if (GUI.Button(new Rect((float)checked(Screen.width - 90), (float)150, (float)60, (float)30), "Save"))
+                if (GUI.Button(new Rect(Screen.width - 90, 150, 60, 30), "Save"))
                 {
                     RESET();
                     fileContents = ANUS;
@@ -252,116 +250,116 @@ public class MakeMap : MonoBehaviour
         // The text is cut first at newlines and then at ';', so a statement ends at either one.
         // The checks below are separate ifs rather than else-ifs, so every matching branch runs
         // for a statement.
-        object y = UnityRuntimeServices.Invoke(fileContents, "Split", new object[]
+        object lines = UnityRuntimeServices.Invoke(fileContents, "Split", new object[]
         {
             "\n"[0]
         }, typeof(MonoBehaviour));
-        System.Collections.IEnumerator e = UnityRuntimeServices.GetEnumerator(y);
-        while (e.MoveNext())
+        System.Collections.IEnumerator lineEnumerator = UnityRuntimeServices.GetEnumerator(lines);
+        while (lineEnumerator.MoveNext())
         {
-            object z = e.Current;
-            object @as = UnityRuntimeServices.Invoke(z, "Split", new object[]
+            object line = lineEnumerator.Current;
+            object statements = UnityRuntimeServices.Invoke(line, "Split", new object[]
             {
                 ";"[0]
             }, typeof(MonoBehaviour));
-            UnityRuntimeServices.Update(e, z);
-            System.Collections.IEnumerator ie = UnityRuntimeServices.GetEnumerator(@as);
-            while (ie.MoveNext())
+            UnityRuntimeServices.Update(lineEnumerator, line);
+            System.Collections.IEnumerator statementEnumerator = UnityRuntimeServices.GetEnumerator(statements);
+            while (statementEnumerator.MoveNext())
             {
-                object au = ie.Current;
+                object rawStatement = statementEnumerator.Current;
                 // Only spaces are stripped, so "new Object = base_Flat" becomes
                 // "newObject=base_Flat", which is why the checks below use forms like
                 // "newObject=". Tabs and carriage returns stay in, so a line ending in "\r" no
                 // longer equals "Spawn(Object)".
-                string sExp1 = Regex.Replace((string)RuntimeServices.Coerce(au, typeof(string)), " ", string.Empty);
-                UnityRuntimeServices.Update(ie, au);
-                if (sExp1 == "flag:gui=false")
+                string statement = Regex.Replace((string)RuntimeServices.Coerce(rawStatement, typeof(string)), " ", string.Empty);
+                UnityRuntimeServices.Update(statementEnumerator, rawStatement);
+                if (statement == "flag:gui=false")
                 {
                     guns2d.active = false;
                 }
-                if (sExp1 == "flag:gui=true")
+                if (statement == "flag:gui=true")
                 {
                     guns2d.active = true;
                 }
-                if (sExp1 == "flag:2d=false")
+                if (statement == "flag:2d=false")
                 {
                     flag2d.active = false;
                 }
-                if (sExp1 == "flag:2d=true")
+                if (statement == "flag:2d=true")
                 {
                     flag2d.active = true;
                 }
-                if (sExp1.StartsWith("Object.attach"))
+                if (statement.StartsWith("Object.attach"))
                 {
                     // "Object.attach" is 13 characters long, so the rest of the statement is the
                     // parent's name. GameObject.Find returns null when no object has that name,
                     // and then the object is left unattached.
-                    string sExp2 = sExp1.Substring(13, checked(sExp1.Length - 13));
-                    GameObject parent = GameObject.Find(sExp2);
+                    string parentName = statement.Substring(13, statement.Length - 13);
+                    GameObject parent = GameObject.Find(parentName);
                     if (parent != null)
                     {
                         justspawned.transform.parent = parent.transform;
                     }
                 }
-                if (sExp1.StartsWith("Object.flag"))
+                if (statement.StartsWith("Object.flag"))
                 {
                     // Everything after "Object.flag" becomes the name, so an "=" typed after it
                     // becomes part of the name.
-                    justspawned.name = sExp1.Substring(11, checked(sExp1.Length - 11));
+                    justspawned.name = statement.Substring(11, statement.Length - 11);
                 }
-                if (sExp1.StartsWith("Object=Player2d"))
+                if (statement.StartsWith("Object=Player2d"))
                 {
                     Player2D.active = true;
                     justspawned = Player2D;
                 }
                 // Later statements address the object found as playermain. SetLocationLatter then
                 // moves it to the stored x/y/z values.
-                if (sExp1.StartsWith("Object=Camera"))
+                if (statement.StartsWith("Object=Camera"))
                 {
                     justspawned = playermain;
                 }
                 // This needs objects tagged "flag:gravity" and "MainCamera" and one named "Player"
                 // that has a rigidbody. It tilts the camera to 32 degrees about x.
-                if (sExp1.StartsWith("Camera=static"))
+                if (statement.StartsWith("Camera=static"))
                 {
                     use2d = true;
                     GameObject.FindGameObjectWithTag("flag:gravity").active = false;
-                    GameObject.FindGameObjectWithTag("MainCamera").transform.eulerAngles = new Vector3((float)32, (float)0, (float)0);
+                    GameObject.FindGameObjectWithTag("MainCamera").transform.eulerAngles = new Vector3(32, 0, 0);
                     GameObject.Find("Player").rigidbody.isKinematic = true;
                 }
-                if (sExp1.StartsWith("SetLocationLatter(Object)"))
+                if (statement.StartsWith("SetLocationLatter(Object)"))
                 {
                     findplacelatter(temptextx, temptexty, temptextz);
                 }
-                if (sExp1.StartsWith("newObject="))
+                if (statement.StartsWith("newObject="))
                 {
-                    if (sExp1.EndsWith("base_Cube"))
+                    if (statement.EndsWith("base_Cube"))
                     {
                         Otype = "cubeN";
                     }
-                    if (sExp1.EndsWith("base_Droid"))
+                    if (statement.EndsWith("base_Droid"))
                     {
                         Otype = "droidN";
                     }
-                    if (sExp1.EndsWith("base_Ai_Rouge"))
+                    if (statement.EndsWith("base_Ai_Rouge"))
                     {
                         Otype = "jeffA";
                     }
-                    if (sExp1.EndsWith("base_GoogleLogo"))
+                    if (statement.EndsWith("base_GoogleLogo"))
                     {
                         Otype = "GoogleL";
                     }
-                    if (sExp1.EndsWith("base_Flat"))
+                    if (statement.EndsWith("base_Flat"))
                     {
                         Otype = "flatN";
                     }
                 }
-                if (sExp1.StartsWith("Event.OnTime="))
+                if (statement.StartsWith("Event.OnTime="))
                 {
                     // "Event.OnTime=" is 13 characters long, so the rest of the statement is the
                     // time value.
-                    string sExp3 = sExp1.Substring(13, checked(sExp1.Length - 13));
-                    findint(sExp3, "wat");
+                    string timeText = statement.Substring(13, statement.Length - 13);
+                    findint(timeText, "wat");
                     // lastmaa keeps only the first time parsed since the last RESET, which sets it
                     // back to -1.
                     if (lastmaa == -1)
@@ -372,121 +370,118 @@ public class MakeMap : MonoBehaviour
                     sortUntil(listTesta);
                     listmadea = true;
                 }
-                if (sExp1.StartsWith("Event="))
+                if (statement.StartsWith("Event="))
                 {
-                    string sExp4 = sExp1.Substring(6, checked(sExp1.Length - 6));
+                    string eventText = statement.Substring(6, statement.Length - 6);
                     // Colons let an event body survive the outer split on ';'. Turning them back
                     // into ';' restores the statement separator in the stored text.
-                    string sExp5 = Regex.Replace(sExp4, ":", ";");
-                    addUntilString(sExp5, listTesta.length, listTestb.length, listTestb);
+                    string eventBody = Regex.Replace(eventText, ":", ";");
+                    addUntilString(eventBody, listTesta.length, listTestb.length, listTestb);
                     sortUntil(listTestb);
                     listmadeb = true;
                 }
-                if (sExp1.StartsWith("Object.AddScript("))
+                if (statement.StartsWith("Object.AddScript("))
                 {
                     // "Object.AddScript(" is 17 characters long, and the closing ")" is then
                     // dropped, so "Object.AddScript(Foo)" adds a component named "Foo".
-                    string sExp6 = sExp1.Substring(17, checked(sExp1.Length - 17));
-                    string sExp7 = sExp6.Substring(0, checked(sExp6.Length - 1));
-                    justspawned.AddComponent(sExp7);
-                    Component sExp8 = justspawned.GetComponent(sExp7);
+                    string scriptCall = statement.Substring(17, statement.Length - 17);
+                    string scriptName = scriptCall.Substring(0, scriptCall.Length - 1);
+                    justspawned.AddComponent(scriptName);
+                    justspawned.GetComponent(scriptName);
                 }
-                if (sExp1 == "Object.gravity=false")
+                if (statement == "Object.gravity=false")
                 {
                     justspawned.rigidbody.useGravity = false;
                 }
-                if (sExp1.StartsWith("Camera.FOV="))
+                if (statement.StartsWith("Camera.FOV="))
                 {
                     // "Camera.FOV=" is 11 characters long, and the value is parsed as a whole
                     // number.
-                    findint(sExp1.Substring(11, checked(sExp1.Length - 11)), "ass");
+                    findint(statement.Substring(11, statement.Length - 11), "ass");
                     setfov();
                 }
                 // Coordinates are only stored as text here. They take effect at SetLocation, Spawn
                 // or SetLocationLatter, and they carry over to later objects unless those objects
                 // set them again.
-                if (sExp1.StartsWith("Object.x="))
+                if (statement.StartsWith("Object.x="))
                 {
-                    temptextx = sExp1.Substring(9, checked(sExp1.Length - 9));
+                    temptextx = statement.Substring(9, statement.Length - 9);
                 }
-                if (sExp1.StartsWith("Object.y="))
+                if (statement.StartsWith("Object.y="))
                 {
-                    temptexty = sExp1.Substring(9, checked(sExp1.Length - 9));
+                    temptexty = statement.Substring(9, statement.Length - 9);
                 }
-                if (sExp1.StartsWith("Object.z="))
+                if (statement.StartsWith("Object.z="))
                 {
-                    temptextz = sExp1.Substring(9, checked(sExp1.Length - 9));
+                    temptextz = statement.Substring(9, statement.Length - 9);
                 }
                 // "Object.scale.x=" is 15 characters long. The scale takes effect immediately on
                 // the current object.
-                if (sExp1.StartsWith("Object.scale.x="))
+                if (statement.StartsWith("Object.scale.x="))
                 {
-                    findint(sExp1.Substring(15, checked(sExp1.Length - 15)), "sca");
+                    findint(statement.Substring(15, statement.Length - 15), "sca");
                     ScaleIt(tempint, "x");
                 }
-                if (sExp1.StartsWith("Object.scale.y="))
+                if (statement.StartsWith("Object.scale.y="))
                 {
-                    findint(sExp1.Substring(15, checked(sExp1.Length - 15)), "sca");
+                    findint(statement.Substring(15, statement.Length - 15), "sca");
                     ScaleIt(tempint, "y");
                 }
-                if (sExp1.StartsWith("Object.scale.z="))
+                if (statement.StartsWith("Object.scale.z="))
                 {
-                    findint(sExp1.Substring(15, checked(sExp1.Length - 15)), "sca");
+                    findint(statement.Substring(15, statement.Length - 15), "sca");
                     ScaleIt(tempint, "z");
                 }
                 // Rotation parts are stored as text here and applied by findrotate at
                 // SetLocation(Object). They carry over between objects in the same way as the
                 // coordinates.
-                if (sExp1.StartsWith("Object.rotation.x="))
+                if (statement.StartsWith("Object.rotation.x="))
                 {
-                    temprotx = sExp1.Substring(18, checked(sExp1.Length - 18));
+                    temprotx = statement.Substring(18, statement.Length - 18);
                 }
-                if (sExp1.StartsWith("Object.rotation.y="))
+                if (statement.StartsWith("Object.rotation.y="))
                 {
-                    temproty = sExp1.Substring(18, checked(sExp1.Length - 18));
+                    temproty = statement.Substring(18, statement.Length - 18);
                 }
-                if (sExp1.StartsWith("Object.rotation.z="))
+                if (statement.StartsWith("Object.rotation.z="))
                 {
-                    temprotz = sExp1.Substring(18, checked(sExp1.Length - 18));
+                    temprotz = statement.Substring(18, statement.Length - 18);
                 }
                 // "Object.Mesh.texture.scale=" is 26 characters long. It does not also match the
                 // "Object.Mesh.texture=" check, because a "." follows "texture" here rather than
                 // "=".
-                if (sExp1.StartsWith("Object.Mesh.texture.scale="))
+                if (statement.StartsWith("Object.Mesh.texture.scale="))
                 {
-                    Debug.Log(RuntimeServices.op_Addition("I DID IT", sExp1.Substring(26, checked(sExp1.Length - 26))));
-                    checked
-                    {
-                        textmore(sExp1.Substring(26, sExp1.Length - 26), sExp1.Substring(26, sExp1.Length - 26));
-                    }
+                    Debug.Log(RuntimeServices.op_Addition("I DID IT", statement.Substring(26, statement.Length - 26)));
+                    textmore(statement.Substring(26, statement.Length - 26), statement.Substring(26, statement.Length - 26));
                 }
-                if (sExp1.StartsWith("Object.Mesh.texture="))
+                if (statement.StartsWith("Object.Mesh.texture="))
                 {
-                    textit(sExp1.Substring(20, checked(sExp1.Length - 20)));
+                    textit(statement.Substring(20, statement.Length - 20));
                 }
-                if (sExp1 == "SetLocation(Object)")
+                if (statement == "SetLocation(Object)")
                 {
                     findrotate(temprotx, temproty, temprotz);
                     findplace(temptextx, temptexty, temptextz);
                 }
-                if (sExp1 == "Spawn(Object)")
+                if (statement == "Spawn(Object)")
                 {
                     SpawnOne();
                 }
-                if (sExp1 == "SetScale(Object)")
+                if (statement == "SetScale(Object)")
                 {
                     SetScale();
                 }
-                if (sExp1.StartsWith("Object.destroy"))
+                if (statement.StartsWith("Object.destroy"))
                 {
                     UnityEngine.Object.Destroy(justspawned);
                 }
-                if (sExp1.StartsWith("Grab(Object)="))
+                if (statement.StartsWith("Grab(Object)="))
                 {
                     // "Grab(Object)=" is 13 characters long. Only the first character of the rest
                     // is used as the name, so "Grab(Object)=ab" finds "a".
-                    string sExp9 = sExp1.Substring(13, checked(sExp1.Length - 13));
-                    findob(sExp9.Substring(0, 1));
+                    string grabName = statement.Substring(13, statement.Length - 13);
+                    findob(grabName.Substring(0, 1));
                 }
             }
         }
@@ -497,144 +492,141 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void ScriptFunc(object fileContents)
     {
-        object obj = UnityRuntimeServices.Invoke(fileContents, "Split", new object[]
+        object lines = UnityRuntimeServices.Invoke(fileContents, "Split", new object[]
         {
             "\n"[0]
         }, typeof(MonoBehaviour));
-        System.Collections.IEnumerator e = UnityRuntimeServices.GetEnumerator(obj);
-        while (e.MoveNext())
+        System.Collections.IEnumerator lineEnumerator = UnityRuntimeServices.GetEnumerator(lines);
+        while (lineEnumerator.MoveNext())
         {
-            object z = e.Current;
-            object obj2 = UnityRuntimeServices.Invoke(z, "Split", new object[]
+            object line = lineEnumerator.Current;
+            object statements = UnityRuntimeServices.Invoke(line, "Split", new object[]
             {
                 ";"[0]
             }, typeof(MonoBehaviour));
-            UnityRuntimeServices.Update(e, z);
-            System.Collections.IEnumerator ie = UnityRuntimeServices.GetEnumerator(obj2);
-            while (ie.MoveNext())
+            UnityRuntimeServices.Update(lineEnumerator, line);
+            System.Collections.IEnumerator statementEnumerator = UnityRuntimeServices.GetEnumerator(statements);
+            while (statementEnumerator.MoveNext())
             {
-                object current = ie.Current;
-                string sExp = Regex.Replace((string)RuntimeServices.Coerce(current, typeof(string)), " ", string.Empty);
-                UnityRuntimeServices.Update(ie, current);
-                if (sExp.StartsWith("newObject="))
+                object rawStatement = statementEnumerator.Current;
+                string statement = Regex.Replace((string)RuntimeServices.Coerce(rawStatement, typeof(string)), " ", string.Empty);
+                UnityRuntimeServices.Update(statementEnumerator, rawStatement);
+                if (statement.StartsWith("newObject="))
                 {
-                    if (sExp.EndsWith("base_Cube"))
+                    if (statement.EndsWith("base_Cube"))
                     {
                         Otype = "cubeN";
                     }
-                    if (sExp.EndsWith("base_Ball"))
+                    if (statement.EndsWith("base_Ball"))
                     {
                         Otype = "ballN";
                     }
-                    if (sExp.EndsWith("base_Droid"))
+                    if (statement.EndsWith("base_Droid"))
                     {
                         Otype = "droidN";
                     }
-                    if (sExp.EndsWith("base_Ai_Rouge"))
+                    if (statement.EndsWith("base_Ai_Rouge"))
                     {
                         Otype = "jeffA";
                     }
-                    if (sExp.EndsWith("base_GoogleLogo"))
+                    if (statement.EndsWith("base_GoogleLogo"))
                     {
                         Otype = "GoogleL";
                     }
-                    if (sExp.EndsWith("base_Flat"))
+                    if (statement.EndsWith("base_Flat"))
                     {
                         Otype = "flatN";
                     }
                 }
-                if (sExp.StartsWith("Object.AddScript("))
+                if (statement.StartsWith("Object.AddScript("))
                 {
-                    string sExp2 = sExp.Substring(17, checked(sExp.Length - 17));
-                    string sExp3 = sExp2.Substring(0, checked(sExp2.Length - 1));
-                    justspawned.AddComponent(sExp3);
-                    Component component = justspawned.GetComponent(sExp3);
+                    string scriptCall = statement.Substring(17, statement.Length - 17);
+                    string scriptName = scriptCall.Substring(0, scriptCall.Length - 1);
+                    justspawned.AddComponent(scriptName);
+                    justspawned.GetComponent(scriptName);
                 }
-                if (sExp == "Object.gravity=false")
+                if (statement == "Object.gravity=false")
                 {
                     justspawned.rigidbody.useGravity = false;
                 }
-                if (sExp == "Object.ghost()")
+                if (statement == "Object.ghost()")
                 {
                     justspawned.rigidbody.isKinematic = true;
                 }
-                if (sExp.StartsWith("Camera.FOV="))
+                if (statement.StartsWith("Camera.FOV="))
                 {
-                    findint(sExp.Substring(11, checked(sExp.Length - 11)), "ass");
+                    findint(statement.Substring(11, statement.Length - 11), "ass");
                     setfov();
                 }
-                if (sExp.StartsWith("Object.x="))
+                if (statement.StartsWith("Object.x="))
                 {
-                    temptextx = sExp.Substring(9, checked(sExp.Length - 9));
+                    temptextx = statement.Substring(9, statement.Length - 9);
                 }
-                if (sExp.StartsWith("Object.y="))
+                if (statement.StartsWith("Object.y="))
                 {
-                    temptexty = sExp.Substring(9, checked(sExp.Length - 9));
+                    temptexty = statement.Substring(9, statement.Length - 9);
                 }
-                if (sExp.StartsWith("Object.z="))
+                if (statement.StartsWith("Object.z="))
                 {
-                    temptextz = sExp.Substring(9, checked(sExp.Length - 9));
+                    temptextz = statement.Substring(9, statement.Length - 9);
                 }
-                if (sExp.StartsWith("Object.scale.x="))
+                if (statement.StartsWith("Object.scale.x="))
                 {
-                    findint(sExp.Substring(15, checked(sExp.Length - 15)), "sca");
+                    findint(statement.Substring(15, statement.Length - 15), "sca");
                     ScaleIt(tempint, "x");
                 }
-                if (sExp.StartsWith("Object.scale.y="))
+                if (statement.StartsWith("Object.scale.y="))
                 {
-                    findint(sExp.Substring(15, checked(sExp.Length - 15)), "sca");
+                    findint(statement.Substring(15, statement.Length - 15), "sca");
                     ScaleIt(tempint, "y");
                 }
-                if (sExp.StartsWith("Object.scale.z="))
+                if (statement.StartsWith("Object.scale.z="))
                 {
-                    findint(sExp.Substring(15, checked(sExp.Length - 15)), "sca");
+                    findint(statement.Substring(15, statement.Length - 15), "sca");
                     ScaleIt(tempint, "z");
                 }
-                if (sExp.StartsWith("Object.rotation.x="))
+                if (statement.StartsWith("Object.rotation.x="))
                 {
-                    temprotx = sExp.Substring(18, checked(sExp.Length - 18));
+                    temprotx = statement.Substring(18, statement.Length - 18);
                 }
-                if (sExp.StartsWith("Object.rotation.y="))
+                if (statement.StartsWith("Object.rotation.y="))
                 {
-                    temproty = sExp.Substring(18, checked(sExp.Length - 18));
+                    temproty = statement.Substring(18, statement.Length - 18);
                 }
-                if (sExp.StartsWith("Object.rotation.z="))
+                if (statement.StartsWith("Object.rotation.z="))
                 {
-                    temprotz = sExp.Substring(18, checked(sExp.Length - 18));
+                    temprotz = statement.Substring(18, statement.Length - 18);
                 }
-                if (sExp.StartsWith("Object.Mesh.texture.scale="))
+                if (statement.StartsWith("Object.Mesh.texture.scale="))
                 {
-                    Debug.Log(RuntimeServices.op_Addition("I DID IT", sExp.Substring(26, checked(sExp.Length - 26))));
-                    checked
-                    {
-                        textmore(sExp.Substring(26, sExp.Length - 26), sExp.Substring(26, sExp.Length - 26));
-                    }
+                    Debug.Log(RuntimeServices.op_Addition("I DID IT", statement.Substring(26, statement.Length - 26)));
+                    textmore(statement.Substring(26, statement.Length - 26), statement.Substring(26, statement.Length - 26));
                 }
-                if (sExp.StartsWith("Object.Mesh.texture="))
+                if (statement.StartsWith("Object.Mesh.texture="))
                 {
-                    textit(sExp.Substring(20, checked(sExp.Length - 20)));
+                    textit(statement.Substring(20, statement.Length - 20));
                 }
-                if (sExp == "SetLocation(Object)")
+                if (statement == "SetLocation(Object)")
                 {
                     findrotate(temprotx, temproty, temprotz);
                     findplace(temptextx, temptexty, temptextz);
                 }
-                if (sExp == "Spawn(Object)")
+                if (statement == "Spawn(Object)")
                 {
                     SpawnOne();
                 }
-                if (sExp == "SetScale(Object)")
+                if (statement == "SetScale(Object)")
                 {
                     SetScale();
                 }
-                if (sExp.StartsWith("Object.destroy"))
+                if (statement.StartsWith("Object.destroy"))
                 {
                     UnityEngine.Object.Destroy(justspawned);
                 }
-                if (sExp.StartsWith("Grab(Object)="))
+                if (statement.StartsWith("Grab(Object)="))
                 {
-                    string sExp2 = sExp.Substring(13, checked(sExp.Length - 13));
-                    findob(sExp2.Substring(0, 1));
+                    string grabName = statement.Substring(13, statement.Length - 13);
+                    findob(grabName.Substring(0, 1));
                 }
             }
         }
@@ -656,32 +648,26 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void findplace(object x, object y, object z)
     {
-        object obj = null;
-        object obj2 = null;
-        object obj3 = null;
         findint(x, "loc");
-        obj = tempint;
+        object parsedX = tempint;
         findint(y, "loc");
-        obj2 = tempint;
+        object parsedY = tempint;
         findint(z, "loc");
-        obj3 = tempint;
-        Oplace = new Vector3(RuntimeServices.UnboxSingle(obj), RuntimeServices.UnboxSingle(obj2), RuntimeServices.UnboxSingle(obj3));
+        object parsedZ = tempint;
+        Oplace = new Vector3(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(parsedY), RuntimeServices.UnboxSingle(parsedZ));
     }
     /// <summary>
     /// This moves the current object directly instead of storing a spawn position.
     /// </summary>
     public virtual void findplacelatter(object x, object y, object z)
     {
-        object obj = null;
-        object obj2 = null;
-        object obj3 = null;
         findint(x, "loc");
-        obj = tempint;
+        object parsedX = tempint;
         findint(y, "loc");
-        obj2 = tempint;
+        object parsedY = tempint;
         findint(z, "loc");
-        obj3 = tempint;
-        justspawned.transform.position = new Vector3(RuntimeServices.UnboxSingle(obj), RuntimeServices.UnboxSingle(obj2), RuntimeServices.UnboxSingle(obj3));
+        object parsedZ = tempint;
+        justspawned.transform.position = new Vector3(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(parsedY), RuntimeServices.UnboxSingle(parsedZ));
     }
     /// <summary>
     /// This sets sprotation, which the next spawn uses. It stays in effect until it is set again or
@@ -689,47 +675,40 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void findrotate(object x, object y, object z)
     {
-        object obj = null;
-        object obj2 = null;
-        object obj3 = null;
         findint(x, "rot");
-        obj = tempint;
+        object parsedX = tempint;
         findint(y, "rot");
-        obj2 = tempint;
+        object parsedY = tempint;
         findint(z, "rot");
-        obj3 = tempint;
-        sprotation.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(obj), RuntimeServices.UnboxSingle(obj2), RuntimeServices.UnboxSingle(obj3));
+        object parsedZ = tempint;
+        sprotation.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(parsedY), RuntimeServices.UnboxSingle(parsedZ));
     }
     public virtual void findrotateLatter(object x, object y, object z)
     {
-        object obj = null;
-        object obj2 = null;
-        object obj3 = null;
         findint(x, "rot");
-        obj = tempint;
+        object parsedX = tempint;
         findint(y, "rot");
-        obj2 = tempint;
+        object parsedY = tempint;
         findint(z, "rot");
-        obj3 = tempint;
-        sprotation.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(obj), RuntimeServices.UnboxSingle(obj2), RuntimeServices.UnboxSingle(obj3));
-        justspawned.transform.rotation = Quaternion.Euler(RuntimeServices.UnboxSingle(obj), RuntimeServices.UnboxSingle(obj2), RuntimeServices.UnboxSingle(obj3));
+        object parsedZ = tempint;
+        sprotation.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(parsedY), RuntimeServices.UnboxSingle(parsedZ));
+        justspawned.transform.rotation = Quaternion.Euler(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(parsedY), RuntimeServices.UnboxSingle(parsedZ));
     }
     /// <summary>
     /// The result always goes to tempint and test2, even when parsing fails, and a failed parse
     /// leaves 0. So "-1" gives -1, while "1.5" or "abc" log "Numbers only!" and give 0. Only whole
     /// numbers are accepted.
     /// </summary>
-    public virtual void findint(object a2, object rel)
+    public virtual void findint(object text, object label)
     {
-        object obj = a2;
         int n = 0;
-        if (!Int32.TryParse((string)RuntimeServices.Coerce(obj, typeof(string)), out n))
+        if (!Int32.TryParse((string)RuntimeServices.Coerce(text, typeof(string)), out n))
         {
-            Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition("Numbers only!", " "), rel), " "), a2));
+            Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition("Numbers only!", " "), label), " "), text));
         }
         else
         {
-            Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", rel, " "), n));
+            Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", label, " "), n));
         }
         test2 = n;
         tempint = n;
@@ -740,17 +719,8 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void ToggleVisibility()
     {
-        Component[] array = gameObject.GetComponentsInChildren(typeof(Renderer));
-        int num = 0;
-        int length = array.Length;
-        while (num < length)
+        foreach (Renderer renderer in gameObject.GetComponentsInChildren(typeof(Renderer)))
         {
-            Component component = array[num];
-            checked
-            {
-                num++;
-            }
-            Renderer renderer = (Renderer)component;
             renderer.enabled = !renderer.enabled;
         }
     }
@@ -813,46 +783,45 @@ public class MakeMap : MonoBehaviour
     }
     public virtual void textmore(object scaleX, object scaleY)
     {
-        object obj = null;
         findint(scaleX, "tex");
-        obj = tempint;
+        object parsedX = tempint;
         findint(scaleY, "tex");
-        justspawned.renderer.material.mainTextureScale = new Vector2(RuntimeServices.UnboxSingle(obj), RuntimeServices.UnboxSingle(tempint));
+        justspawned.renderer.material.mainTextureScale = new Vector2(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(tempint));
     }
     /// <summary>
     /// Only "Logo", "Grass" and "Wood" change the texture, and the match is case-sensitive. Any
     /// other name leaves the material as it is.
     /// </summary>
-    public virtual void textit(object texturea)
+    public virtual void textit(object textureName)
     {
-        if (RuntimeServices.EqualityOperator(texturea, "Logo"))
+        if (RuntimeServices.EqualityOperator(textureName, "Logo"))
         {
             justspawned.renderer.material.mainTexture = textureLogo;
         }
-        if (RuntimeServices.EqualityOperator(texturea, "Grass"))
+        if (RuntimeServices.EqualityOperator(textureName, "Grass"))
         {
             justspawned.renderer.material.mainTexture = textureGrass;
         }
-        if (RuntimeServices.EqualityOperator(texturea, "Wood"))
+        if (RuntimeServices.EqualityOperator(textureName, "Wood"))
         {
             justspawned.renderer.material.mainTexture = textureWood;
         }
     }
     /// <summary>
-    /// All three axes are rewritten on every call. The one named by axis1 takes the new amount, and
+    /// All three axes are rewritten on every call. The one named by axis takes the new amount, and
     /// the other two keep their stored values.
     /// </summary>
-    public virtual void ScaleIt(object amount, object axis1)
+    public virtual void ScaleIt(object amount, object axis)
     {
-        if (RuntimeServices.EqualityOperator(axis1, "x"))
+        if (RuntimeServices.EqualityOperator(axis, "x"))
         {
             scalex = amount;
         }
-        if (RuntimeServices.EqualityOperator(axis1, "y"))
+        if (RuntimeServices.EqualityOperator(axis, "y"))
         {
             scaley = amount;
         }
-        if (RuntimeServices.EqualityOperator(axis1, "z"))
+        if (RuntimeServices.EqualityOperator(axis, "z"))
         {
             scalez = amount;
         }
@@ -867,11 +836,7 @@ public class MakeMap : MonoBehaviour
     {
         setspawn();
         findplace(temptextx, temptexty, temptextz);
-        string text = (string)RuntimeServices.Coerce(Oname, typeof(string));
-        string text2 = (string)RuntimeServices.Coerce(Otype, typeof(string));
-        Vector3 vector = (Vector3)Oplace;
-        GameObject gameObject = newobjectfrom;
-        justspawned = (GameObject)UnityEngine.Object.Instantiate(newobjectfrom, vector, sprotation);
+        justspawned = (GameObject)UnityEngine.Object.Instantiate(newobjectfrom, (Vector3)Oplace, sprotation);
         // The name is "fromMAP" followed by seven digits, each from 1 to 9 because the upper bound
         // of Random.Range on ints is exclusive, giving names such as "fromMAP3719254". Two spawns
         // can draw the same name.
@@ -893,9 +858,9 @@ public class MakeMap : MonoBehaviour
     {
         UnityRuntimeServices.Invoke(list, "Push", new object[] { n }, typeof(MonoBehaviour));
     }
-    public virtual void addUntilString(object @string, object n, object min, object list)
+    public virtual void addUntilString(object text, object n, object min, object list)
     {
-        UnityRuntimeServices.Invoke(list, "Push", new object[] { @string }, typeof(MonoBehaviour));
+        UnityRuntimeServices.Invoke(list, "Push", new object[] { text }, typeof(MonoBehaviour));
     }
     /// <summary>
     /// Every field the script reads is returned to its default here, so a rerun does not inherit
@@ -903,24 +868,23 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void RESET()
     {
-        System.Collections.IEnumerator e = UnityRuntimeServices.GetEnumerator(DeleteObj);
-        while (e.MoveNext())
+        System.Collections.IEnumerator spawnedEnumerator = UnityRuntimeServices.GetEnumerator(DeleteObj);
+        while (spawnedEnumerator.MoveNext())
         {
-            object current = e.Current;
-            UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(current, typeof(UnityEngine.Object)));
-            UnityRuntimeServices.Update(e, current);
+            object spawned = spawnedEnumerator.Current;
+            UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(spawned, typeof(UnityEngine.Object)));
+            UnityRuntimeServices.Update(spawnedEnumerator, spawned);
         }
         test1 = string.Empty;
         test2 = 0;
         fileName = "TestFile.txt";
         flag2d.active = false;
         playreset.transform.rotation = Quaternion.identity;
-        Camera.main.fieldOfView = (float)60;
+        Camera.main.fieldOfView = 60;
         LoadedTextures = new Array();
         TexPicURL = new Array();
         asstex = false;
-        listendTexPic = 1
-        ;
+        listendTexPic = 1;
         use2d = false;
         NameHold = string.Empty;
         Oname = null;
