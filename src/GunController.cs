@@ -187,7 +187,7 @@ public class GunController : UnityEngine.MonoBehaviour
 
 	public virtual void SWIPE1()
 	{
-		sword1.transform.Rotate(UnityEngine.Vector3.up * (float)(-440) * UnityEngine.Time.deltaTime);
+		sword1.transform.Rotate(UnityEngine.Vector3.up * -440 * UnityEngine.Time.deltaTime);
 	}
 
 	public virtual void Start()
@@ -195,67 +195,66 @@ public class GunController : UnityEngine.MonoBehaviour
 		swordmodel.active = false;
 		// Entries 0 to 5 are enabled. Entries 6 to 8 (machine gun, pistol, rocket) start disabled,
 		// which matters only to weptestbool.
-		WeaponsAble[0] = (object)true;
-		WeaponsAble[1] = (object)true;
-		WeaponsAble[2] = (object)true;
-		WeaponsAble[3] = (object)true;
-		WeaponsAble[4] = (object)true;
-		WeaponsAble[5] = (object)true;
-		WeaponsAble[6] = (object)false;
-		WeaponsAble[7] = (object)false;
-		WeaponsAble[8] = (object)false;
+		WeaponsAble[0] = true;
+		WeaponsAble[1] = true;
+		WeaponsAble[2] = true;
+		WeaponsAble[3] = true;
+		WeaponsAble[4] = true;
+		WeaponsAble[5] = true;
+		WeaponsAble[6] = false;
+		WeaponsAble[7] = false;
+		WeaponsAble[8] = false;
 		TextObj = "Cube";
 		GUIText1 = "None";
 	}
 
 	public virtual void OnGUI()
 	{
-		bool trueValue = true;
-		UnityEngine.GUI.skin = (UnityEngine.GUISkin)null;
-		if (nopause == trueValue)
+		UnityEngine.GUI.skin = null;
+		if (nopause)
 		{
-			if (overlayd == trueValue)
+			if (overlayd)
 			{
 				// A true OverlayType fills the whole screen. False draws a 70-pixel icon inset 105
 				// pixels from the bottom-right corner, e.g. at (695,375) on an 800x480 screen.
-				if (OverlayType[OverlayIndex] == trueValue)
+				if (OverlayType[OverlayIndex])
 				{
-					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), (UnityEngine.Texture)OverlayDis2);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), OverlayDis2);
 				}
 				if (OverlayType[OverlayIndex] == false)
 				{
-					UnityEngine.GUI.DrawTexture(checked(new UnityEngine.Rect((float)(UnityEngine.Screen.width - 105), (float)(UnityEngine.Screen.height - 105), (float)70, (float)70)), (UnityEngine.Texture)OverlayDis2);
+					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width - 105, UnityEngine.Screen.height - 105, 70, 70), OverlayDis2);
 				}
 			}
 			// Time runs at normal speed while unpaused and is frozen at 0 in the pause branch
 			// below.
 			UnityEngine.Time.timeScale = 1f;
-			if (showgui == trueValue)
+			if (showgui)
 			{
 				// The label is drawn before the index checks assign GunName, so it shows the name
 				// set in the previous frame.
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)10, (float)50, (float)300, (float)50), GunName);
+				UnityEngine.GUI.Label(new UnityEngine.Rect(10, 50, 300, 50), GunName);
 				UnityEngine.GUI.backgroundColor = UnityEngine.Color.clear;
 				if (WeaponIndex == 0)
 				{
 					GunName = "Spawner";
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 260), (float)10, (float)120, (float)120), (UnityEngine.Texture)Sign1))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 260, 10, 120, 120), Sign1))
 					{
 						Spawntestchange();
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)140, (float)120, (float)120), (UnityEngine.Texture)Ninja))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 140, 120, 120), Ninja))
 					{
 						// Clearing both references to empty keeps the Manipulator and Resizer from
 						// acting on the destroyed object.
 						if (TargetObject != empty)
 						{
-							UnityEngine.Object.Destroy((UnityEngine.Object)TargetObject);
+							UnityEngine.Object.Destroy(TargetObject);
 						}
 						infloat = false;
 						HeldObject = empty;
 						TargetObject = empty;
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)10, (float)120, (float)120), (UnityEngine.Texture)Shoot))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), Shoot))
 					{
 						networkobj2.active = true;
 						Spawntest();
@@ -264,18 +263,18 @@ public class GunController : UnityEngine.MonoBehaviour
 				if (WeaponIndex == 1)
 				{
 					GunName = "Manipulator";
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)140, (float)120, (float)120), (UnityEngine.Texture)drop))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 140, 120, 120), drop))
 					{
 						// Drop turns off infloat and restores gravity and non-kinematic physics
 						// with zero velocity, so the object falls straight down from where Update
 						// last placed it.
 						HeldObject.rigidbody.isKinematic = false;
 						infloat = false;
-						HeldObject.rigidbody.velocity = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+						HeldObject.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
 						HeldObject.rigidbody.useGravity = true;
 						HeldObject.rigidbody.isKinematic = false;
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)10, (float)120, (float)120), (UnityEngine.Texture)grab))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), grab))
 					{
 						// Grab only copies the current tap target, if it has a Rigidbody; Update
 						// does the actual carrying from the next frame on.
@@ -285,7 +284,7 @@ public class GunController : UnityEngine.MonoBehaviour
 							infloat = true;
 						}
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 260), (float)10, (float)120, (float)120), (UnityEngine.Texture)Sign1))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 260, 10, 120, 120), Sign1))
 					{
 						infloat = false;
 						HeldObject = empty;
@@ -294,11 +293,11 @@ public class GunController : UnityEngine.MonoBehaviour
 				if (WeaponIndex == 2)
 				{
 					GunName = "Resizer";
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)140, (float)120, (float)120), (UnityEngine.Texture)drop))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 140, 120, 120), drop))
 					{
 						SizeTest(false);
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)10, (float)120, (float)120), (UnityEngine.Texture)grab))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), grab))
 					{
 						SizeTest(true);
 					}
@@ -306,15 +305,15 @@ public class GunController : UnityEngine.MonoBehaviour
 				if (WeaponIndex == 3)
 				{
 					GunName = "Overlay Gun";
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)140, (float)120, (float)120), (UnityEngine.Texture)Ninja))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 140, 120, 120), Ninja))
 					{
 						RemoveOverlay();
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)10, (float)120, (float)120), (UnityEngine.Texture)Shoot))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), Shoot))
 					{
 						ApplyOverlay();
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 260), (float)10, (float)120, (float)120), (UnityEngine.Texture)Sign1))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 260, 10, 120, 120), Sign1))
 					{
 						ChangeOverlay();
 					}
@@ -322,7 +321,7 @@ public class GunController : UnityEngine.MonoBehaviour
 				if (WeaponIndex == 5)
 				{
 					GunName = "Dueling Sword";
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)10, (float)120, (float)120), (UnityEngine.Texture)swordtex))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), swordtex))
 					{
 						StartCoroutine_Auto(swipe());
 						swordmodel.active = true;
@@ -331,7 +330,7 @@ public class GunController : UnityEngine.MonoBehaviour
 				if (WeaponIndex == 4)
 				{
 					GunName = "Controlled Grenades";
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)10, (float)120, (float)120), (UnityEngine.Texture)Grenade))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), Grenade))
 					{
 						StartCoroutine_Auto(Throwtest());
 					}
@@ -339,7 +338,7 @@ public class GunController : UnityEngine.MonoBehaviour
 				if (WeaponIndex == 6)
 				{
 					GunName = "Machine Gun";
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)10, (float)120, (float)120), (UnityEngine.Texture)Bulletex))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), Bulletex))
 					{
 						StartCoroutine_Auto(Bullettest());
 					}
@@ -347,7 +346,7 @@ public class GunController : UnityEngine.MonoBehaviour
 				if (WeaponIndex == 7)
 				{
 					GunName = "Pistol";
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)10, (float)120, (float)120), (UnityEngine.Texture)Bulletex))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), Bulletex))
 					{
 						StartCoroutine_Auto(Bullettest());
 					}
@@ -355,15 +354,15 @@ public class GunController : UnityEngine.MonoBehaviour
 				if (WeaponIndex == 8)
 				{
 					GunName = "Rocket Launcher";
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width - 130), (float)10, (float)120, (float)120), (UnityEngine.Texture)rpgo))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), rpgo))
 					{
 						Rocket();
 					}
 				}
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)10, (float)10, (float)200, (float)50), ("Object to spawn: " + TextObj));
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)10, (float)30, (float)500, (float)50), ("Object selected: " + GUIText1));
+				UnityEngine.GUI.Label(new UnityEngine.Rect(10, 10, 200, 50), ("Object to spawn: " + TextObj));
+				UnityEngine.GUI.Label(new UnityEngine.Rect(10, 30, 500, 50), ("Object selected: " + GUIText1));
 			}
-			if (nopause == trueValue)
+			if (nopause)
 			{
 				invpause.active = true;
 			}
@@ -371,25 +370,25 @@ public class GunController : UnityEngine.MonoBehaviour
 		if (nopause == false)
 		{
 			invpause.active = false;
-			UnityEngine.Time.timeScale = (float)0;
+			UnityEngine.Time.timeScale = 0;
 			// The pause menu is drawn only when both screen sides exceed 400 pixels; smaller
 			// screens get a frozen game with no menu.
 			if (UnityEngine.Screen.width > 400 && UnityEngine.Screen.height > 400)
 			{
 				UnityEngine.GUI.skin = customSkin;
 				UnityEngine.GUI.backgroundColor = UnityEngine.Color.black;
-				UnityEngine.GUI.Box(checked(new UnityEngine.Rect((float)10, (float)10, (float)(UnityEngine.Screen.width - 20), (float)(UnityEngine.Screen.height - 20))), string.Empty);
-				UnityEngine.GUI.skin = (UnityEngine.GUISkin)null;
+				UnityEngine.GUI.Box(new UnityEngine.Rect(10, 10, UnityEngine.Screen.width - 20, UnityEngine.Screen.height - 20), string.Empty);
+				UnityEngine.GUI.skin = null;
 				// The title is drawn at half size and centred. A 512x256 title on an 800x480
 				// screen lands at (272,176,256,128).
-				UnityEngine.GUI.DrawTexture(checked(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - CTITLE.width / 4), (float)(UnityEngine.Screen.height / 2 - CTITLE.height / 4), (float)(CTITLE.width / 2), (float)(CTITLE.height / 2))), (UnityEngine.Texture)CTITLE, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
+				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - CTITLE.width / 4, UnityEngine.Screen.height / 2 - CTITLE.height / 4, CTITLE.width / 2, CTITLE.height / 2), CTITLE, UnityEngine.ScaleMode.ScaleToFit, true, 0);
 				UnityEngine.GUI.skin = customSkin;
 				UnityEngine.GUI.backgroundColor = UnityEngine.Color.gray;
 				// The menu buttons hide while either overlay panel is active, so opening help or
 				// options replaces the main buttons.
 				if (invpause.active == false && invpauseb.active == false)
 				{
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width / 2 - 180), (float)50, (float)80, (float)80), (UnityEngine.Texture)Shoot))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 180, 50, 80, 80), Shoot))
 					{
 						onego = true;
 						nopause = true;
@@ -401,39 +400,39 @@ public class GunController : UnityEngine.MonoBehaviour
 							onego2 = true;
 						}
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width / 2 - 40), (float)50, (float)80, (float)80), (UnityEngine.Texture)tut))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 40, 50, 80, 80), tut))
 					{
 						invpause.active = true;
 						invpauseb.active = true;
 						invpauseb.name = "help";
 					}
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width / 2 + 100), (float)50, (float)80, (float)80), (UnityEngine.Texture)settings))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + 100, 50, 80, 80), settings))
 					{
 						invpause.active = true;
 						invpauseb.active = true;
 						invpauseb.name = "opt";
 					}
-					if (UnityEngine.GUI.Button(checked(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - 170), (float)(UnityEngine.Screen.height - 70), (float)80, (float)80)), (UnityEngine.Texture)onezeroone))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 170, UnityEngine.Screen.height - 70, 80, 80), onezeroone))
 					{
 						invpauseb.active = true;
 						invpauseb.name = "mods";
 					}
-					if (UnityEngine.GUI.Button(checked(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 + 100), (float)(UnityEngine.Screen.height - 70), (float)80, (float)80)), "News"))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + 100, UnityEngine.Screen.height - 70, 80, 80), "News"))
 					{
 						invpauseb.active = true;
 						invpauseb.name = "news";
 					}
-					UnityEngine.GUI.skin = (UnityEngine.GUISkin)null;
+					UnityEngine.GUI.skin = null;
 					UnityEngine.GUI.contentColor = UnityEngine.Color.white;
 					string playLabel = "New Game";
-					if (onego == trueValue)
+					if (onego)
 					{
 						playLabel = "Resume";
 					}
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width / 2 + 115), (float)70, (float)100, (float)50), "Options");
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width / 2 - 35), (float)70, (float)100, (float)50), "In game help");
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)checked(UnityEngine.Screen.width / 2 - 170), (float)70, (float)100, (float)50), playLabel);
-					UnityEngine.GUI.Label(checked(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - 155), (float)(UnityEngine.Screen.height - 50), (float)100, (float)50)), "Sagas");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + 115, 70, 100, 50), "Options");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 35, 70, 100, 50), "In game help");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 170, 70, 100, 50), playLabel);
+					UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 155, UnityEngine.Screen.height - 50, 100, 50), "Sagas");
 				}
 			}
 		}
@@ -441,8 +440,7 @@ public class GunController : UnityEngine.MonoBehaviour
 
 	public virtual void Ropetest()
 	{
-		rope ropes = null;
-		ropes = (rope)((UnityEngine.Component)this).gameObject.GetComponent("ScriptName");
+		rope ropes = (rope)gameObject.GetComponent("ScriptName");
 	}
 
 	/// <summary>
@@ -465,25 +463,25 @@ public class GunController : UnityEngine.MonoBehaviour
 		if (WeaponIndex == 7)
 		{
 			yield return new UnityEngine.WaitForSeconds(0.1f);
-			((UnityEngine.Component)this).audio.clip = G19;
-			((UnityEngine.Component)this).audio.Play();
+			audio.clip = G19;
+			audio.Play();
 			ForwardDirection = akflash2.transform.TransformDirection(UnityEngine.Vector3.forward);
-			if (UnityEngine.Physics.Raycast(akflash2.transform.position, (UnityEngine.Vector3)ForwardDirection, out hitgun, (float)100) && ((UnityEngine.Component)hitgun.collider).gameObject.rigidbody != null)
+			if (UnityEngine.Physics.Raycast(akflash2.transform.position, (UnityEngine.Vector3)ForwardDirection, out hitgun, 100) && hitgun.collider.gameObject.rigidbody != null)
 			{
-				((UnityEngine.Component)hitgun.collider).gameObject.rigidbody.AddForce((UnityEngine.Vector3)ForwardDirection * (float)100);
-				UnityEngine.Debug.Log((object)"NOE!");
+				hitgun.collider.gameObject.rigidbody.AddForce((UnityEngine.Vector3)ForwardDirection * 100);
+				UnityEngine.Debug.Log("NOE!");
 			}
 		}
 		if (WeaponIndex == 6)
 		{
 			yield return new UnityEngine.WaitForSeconds(0.2f);
-			((UnityEngine.Component)this).audio.clip = M16;
-			((UnityEngine.Component)this).audio.Play();
+			audio.clip = M16;
+			audio.Play();
 			ForwardDirection = akflash.transform.TransformDirection(UnityEngine.Vector3.forward);
-			if (UnityEngine.Physics.Raycast(akflash.transform.position, (UnityEngine.Vector3)ForwardDirection, out hitgun, (float)100) && ((UnityEngine.Component)hitgun.collider).gameObject.rigidbody != null)
+			if (UnityEngine.Physics.Raycast(akflash.transform.position, (UnityEngine.Vector3)ForwardDirection, out hitgun, 100) && hitgun.collider.gameObject.rigidbody != null)
 			{
-				((UnityEngine.Component)hitgun.collider).gameObject.rigidbody.AddForce((UnityEngine.Vector3)ForwardDirection * (float)500);
-				UnityEngine.Debug.Log((object)"YEAH!");
+				hitgun.collider.gameObject.rigidbody.AddForce((UnityEngine.Vector3)ForwardDirection * 500);
+				UnityEngine.Debug.Log("YEAH!");
 			}
 		}
 		akflash.active = false;
@@ -505,7 +503,7 @@ public class GunController : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void ChangeOverlay()
 	{
-		OverlayIndex = checked(OverlayIndex + 1);
+		OverlayIndex = OverlayIndex + 1;
 		if (OverlayIndex > 10)
 		{
 			OverlayIndex = 0;
@@ -519,13 +517,13 @@ public class GunController : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator Runtest()
 	{
-		transform2.position = new UnityEngine.Vector3(((UnityEngine.Component)BPos).transform.position.x, ((UnityEngine.Component)BPos).transform.position.y, ((UnityEngine.Component)BPos).transform.position.z);
-		((UnityEngine.Component)transform2).transform.Translate((float)0, (float)0, (float)0);
+		transform2.position = new UnityEngine.Vector3(BPos.transform.position.x, BPos.transform.position.y, BPos.transform.position.z);
+		transform2.transform.Translate(0, 0, 0);
 		Bullet.transform.rotation = new UnityEngine.Quaternion(Bullet.transform.rotation.x, Bullet.transform.rotation.y, Bullet.transform.rotation.z, Bullet.transform.rotation.w);
-		((UnityEngine.Component)myAim).transform.rotation = new UnityEngine.Quaternion(Bullet.transform.rotation.x, Bullet.transform.rotation.y, Bullet.transform.rotation.z, Bullet.transform.rotation.w);
-		UnityEngine.Object fire1 = UnityEngine.Object.Instantiate((UnityEngine.Object)Bullet, transform2.position, Bullet.transform.rotation);
-		((UnityEngine.Component)this).audio.clip = Blast;
-		((UnityEngine.Component)this).audio.Play();
+		myAim.transform.rotation = new UnityEngine.Quaternion(Bullet.transform.rotation.x, Bullet.transform.rotation.y, Bullet.transform.rotation.z, Bullet.transform.rotation.w);
+		UnityEngine.Object.Instantiate(Bullet, transform2.position, Bullet.transform.rotation);
+		audio.clip = Blast;
+		audio.Play();
 		yield return new UnityEngine.WaitForSeconds(0.1f);
 		test = false;
 	}
@@ -535,10 +533,9 @@ public class GunController : UnityEngine.MonoBehaviour
 	/// stops once x is 0.3 or less, so a 1.0 cube shrinks at most four times, ending at 0.2. The
 	/// ±0.4 mass change applies to the target's Rigidbody, if it has one.
 	/// </summary>
-	public virtual void SizeTest(bool ohHai)
+	public virtual void SizeTest(bool grow)
 	{
-		bool trueValue = true;
-		if (ohHai == trueValue)
+		if (grow)
 		{
 			UnityEngine.Vector3 scale = TargetObject.transform.localScale;
 			scale.x += 0.2f;
@@ -554,7 +551,7 @@ public class GunController : UnityEngine.MonoBehaviour
 				TargetObject.rigidbody.mass = TargetObject.rigidbody.mass + 0.4f;
 			}
 		}
-		if (ohHai == false && TargetObject.transform.localScale.x > 0.3f)
+		if (grow == false && TargetObject.transform.localScale.x > 0.3f)
 		{
 			UnityEngine.Vector3 scale = TargetObject.transform.localScale;
 			scale.x -= 0.2f;
@@ -630,14 +627,14 @@ public class GunController : UnityEngine.MonoBehaviour
 		UnityEngine.Quaternion playerRotation = player.transform.rotation;
 		float spawnHeight = player.transform.position.y + 3;
 		object cubeTransform = UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "transform");
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(cubeTransform, "rotation", (object)playerRotation);
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(cubeTransform, "rotation", playerRotation);
 		UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[1]
 		{
 			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cube, "transform", cubeTransform)
 		});
 		UnityEngine.Vector3 playerPosition = new UnityEngine.Vector3(player.transform.position.x, spawnHeight, player.transform.position.z);
 		object cubeTransform2 = UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "transform");
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(cubeTransform2, "position", (object)playerPosition);
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(cubeTransform2, "position", playerPosition);
 		UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[1]
 		{
 			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cube, "transform", cubeTransform2)
@@ -645,7 +642,7 @@ public class GunController : UnityEngine.MonoBehaviour
 		UnityEngine.Vector3 cameraPosition = theCamera.transform.position;
 		object cubeObject = UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "gameObject");
 		object objectTransform = UnityScript.Lang.UnityRuntimeServices.GetProperty(cubeObject, "transform");
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(objectTransform, "position", (object)cameraPosition);
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(objectTransform, "position", cameraPosition);
 		UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[2]
 		{
 			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cubeObject, "transform", objectTransform),
@@ -654,7 +651,7 @@ public class GunController : UnityEngine.MonoBehaviour
 		UnityEngine.Quaternion cameraRotation = theCamera.transform.rotation;
 		object cubeObject2 = UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "gameObject");
 		object objectTransform2 = UnityScript.Lang.UnityRuntimeServices.GetProperty(cubeObject2, "transform");
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(objectTransform2, "rotation", (object)cameraRotation);
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(objectTransform2, "rotation", cameraRotation);
 		UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[2]
 		{
 			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cubeObject2, "transform", objectTransform2),
@@ -662,7 +659,7 @@ public class GunController : UnityEngine.MonoBehaviour
 		});
 		UnityScript.Lang.UnityRuntimeServices.Invoke(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "gameObject"), "transform"), "Translate", new object[3]
 		{
-			(float)0,
+			0f,
 			2f,
 			7f
 		}, typeof(UnityEngine.MonoBehaviour));
@@ -670,9 +667,9 @@ public class GunController : UnityEngine.MonoBehaviour
 		// below without having its velocity zeroed.
 		if (objectsel != 0 && objectsel != 1)
 		{
-			UnityEngine.Vector3 stillVelocity = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+			UnityEngine.Vector3 stillVelocity = new UnityEngine.Vector3(0, 0, 0);
 			object cubeBody = UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "rigidbody");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(cubeBody, "velocity", (object)stillVelocity);
+			Boo.Lang.Runtime.RuntimeServices.SetProperty(cubeBody, "velocity", stillVelocity);
 			UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[1]
 			{
 				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cube, "rigidbody", cubeBody)
@@ -697,13 +694,13 @@ public class GunController : UnityEngine.MonoBehaviour
 		rocketObject.gameObject.transform.position = theCamera.transform.position;
 		rocketObject.gameObject.transform.rotation = theCamera.transform.rotation;
 		rocketObject.gameObject.transform.Translate(0.1f, -0.1f, 1f);
-		rocketObject.rigidbody.velocity = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+		rocketObject.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
 		UnityEngine.Object.Instantiate(RocketPrefab, rocketObject.transform.position, rocketObject.transform.rotation);
 	}
 
 	public virtual void Spawntestchange()
 	{
-		objectsel = checked(objectsel + 1);
+		objectsel = objectsel + 1;
 		if (objectsel > 6)
 		{
 			objectsel = 0;
@@ -759,29 +756,28 @@ public class GunController : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator Throwtest()
 	{
-		transform2.position = new UnityEngine.Vector3(((UnityEngine.Component)BPos).transform.position.x, ((UnityEngine.Component)BPos).transform.position.y, ((UnityEngine.Component)BPos).transform.position.z);
-		((UnityEngine.Component)transform2).transform.Translate(0.02f, (float)0, (float)0);
+		transform2.position = new UnityEngine.Vector3(BPos.transform.position.x, BPos.transform.position.y, BPos.transform.position.z);
+		transform2.transform.Translate(0.02f, 0, 0);
 		Bullet2.transform.rotation = new UnityEngine.Quaternion(Bullet2.transform.rotation.x, Bullet2.transform.rotation.y, Bullet2.transform.rotation.z, Bullet2.transform.rotation.w);
-		((UnityEngine.Component)myAim).transform.rotation = new UnityEngine.Quaternion(Bullet2.transform.rotation.x, Bullet2.transform.rotation.y, Bullet2.transform.rotation.z, Bullet2.transform.rotation.w);
-		UnityEngine.Object fire1 = UnityEngine.Object.Instantiate((UnityEngine.Object)Bullet2, transform2.position, Bullet2.transform.rotation);
+		myAim.transform.rotation = new UnityEngine.Quaternion(Bullet2.transform.rotation.x, Bullet2.transform.rotation.y, Bullet2.transform.rotation.z, Bullet2.transform.rotation.w);
+		UnityEngine.Object.Instantiate(Bullet2, transform2.position, Bullet2.transform.rotation);
 		yield return new UnityEngine.WaitForSeconds(0.1f);
 		test = false;
 	}
 
 	public virtual void Update()
 	{
-		bool trueValue = true;
 		// The tool models and on-screen buttons both follow guiobj's active state each frame.
 		useguns = guiobj.active;
 		showgui = guiobj.active;
 		if (!useguns)
 		{
-			if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Menu) && onego == trueValue)
+			if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Menu) && onego)
 			{
 				nopause = nopause == false;
 				invpause.active = nopause == false;
 			}
-			UnityEngine.Debug.Log((object)"Everythingisgone!");
+			UnityEngine.Debug.Log("Everythingisgone!");
 			Pgun.active = false;
 			Weapon.active = false;
 			Pgun3.SetActiveRecursively(false);
@@ -789,10 +785,10 @@ public class GunController : UnityEngine.MonoBehaviour
 			ak.active = false;
 			rocket.active = false;
 		}
-		if (useguns == trueValue)
+		if (useguns)
 		{
 			// While an overlay is applied, the model visibility below is left as it was last set.
-			if (overlayd != trueValue)
+			if (!overlayd)
 			{
 				if (WeaponIndex == 4)
 				{
@@ -868,7 +864,7 @@ public class GunController : UnityEngine.MonoBehaviour
 				}
 				if (WeaponIndex == 2)
 				{
-					UnityEngine.Debug.Log((object)"Pgun2.active = true;");
+					UnityEngine.Debug.Log("Pgun2.active = true;");
 					Pgun.active = false;
 					Weapon.active = false;
 					ak.active = false;
@@ -877,7 +873,7 @@ public class GunController : UnityEngine.MonoBehaviour
 					PStock.SetActiveRecursively(false);
 				}
 			}
-			if (swipea == trueValue)
+			if (swipea)
 			{
 				SWIPE1();
 			}
@@ -886,27 +882,27 @@ public class GunController : UnityEngine.MonoBehaviour
 			if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
 			{
 				swordmodel.active = false;
-				WeaponIndex = checked(WeaponIndex + 1);
+				WeaponIndex = WeaponIndex + 1;
 				if (WeaponIndex > 8)
 				{
 					WeaponIndex = 0;
 				}
 			}
 		}
-		if (useguns == trueValue && UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Menu) && onego == trueValue)
+		if (useguns && UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Menu) && onego)
 		{
 			nopause = nopause == false;
 			invpause.active = nopause == false;
 		}
-		((UnityEngine.Component)this).renderer.enabled = false;
+		renderer.enabled = false;
 		// While something is held, it is put back 1 unit up and 3 units ahead of playerLocation
 		// every frame. It is also made kinematic and gravity-free, so physics cannot pull it away
 		// until Drop clears infloat.
-		if (infloat == trueValue)
+		if (infloat)
 		{
-			HeldObject.transform.position = ((UnityEngine.Component)playerLocation).transform.position;
+			HeldObject.transform.position = playerLocation.transform.position;
 			HeldObject.transform.rotation = playerLocation.rotation;
-			HeldObject.gameObject.transform.Translate((float)0, 1f, 3f);
+			HeldObject.gameObject.transform.Translate(0, 1f, 3f);
 			HeldObject.rigidbody.useGravity = false;
 			HeldObject.rigidbody.isKinematic = true;
 		}
@@ -917,33 +913,33 @@ public class GunController : UnityEngine.MonoBehaviour
 			// 20-unit ray ignores colliders whose names start with "fromMAP", and "Ch_Plane" is
 			// never made the target.
 			int selectedCount = 0;
-			if (nopause == trueValue && UnityEngine.Physics.Raycast(ray, out hit, (float)20) && !((UnityEngine.Object)hit.collider).name.StartsWith("fromMAP"))
+			if (nopause && UnityEngine.Physics.Raycast(ray, out hit, 20) && !hit.collider.name.StartsWith("fromMAP"))
 			{
 				// The label takes the name before the renames below, so the first tap on a fresh
 				// clone shows its "(Clone)" name and later taps show the friendly name.
-				GUIText1 = ((UnityEngine.Object)hit.collider).name;
+				GUIText1 = hit.collider.name;
 				// Renaming the collider's object changes the name for good, so these checks match
 				// only once per spawned object.
-				if (((UnityEngine.Object)hit.collider).name == "New Prefab(Clone)")
+				if (hit.collider.name == "New Prefab(Clone)")
 				{
-					((UnityEngine.Object)hit.collider).name = "Droid";
+					hit.collider.name = "Droid";
 				}
-				if (((UnityEngine.Object)hit.collider).name == "Waka(Clone)")
+				if (hit.collider.name == "Waka(Clone)")
 				{
-					((UnityEngine.Object)hit.collider).name = "Waka Waka";
+					hit.collider.name = "Waka Waka";
 				}
-				if (((UnityEngine.Object)hit.collider).name == "GoogleText(Clone)")
+				if (hit.collider.name == "GoogleText(Clone)")
 				{
-					((UnityEngine.Object)hit.collider).name = "Google logo";
+					hit.collider.name = "Google logo";
 				}
-				if (((UnityEngine.Object)hit.collider).name == "shroom(Clone)")
+				if (hit.collider.name == "shroom(Clone)")
 				{
-					((UnityEngine.Object)hit.collider).name = "Mushroom";
+					hit.collider.name = "Mushroom";
 				}
-				if (((UnityEngine.Object)hit.collider).name != "Ch_Plane" && selectedCount == 0)
+				if (hit.collider.name != "Ch_Plane" && selectedCount == 0)
 				{
 					selectedCount = 1;
-					TargetObject = ((UnityEngine.Component)hit.collider).gameObject;
+					TargetObject = hit.collider.gameObject;
 				}
 			}
 		}
@@ -955,9 +951,9 @@ public class GunController : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void weptestbool()
 	{
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator((object)WeaponsAble[WeaponIndex], (object)false))
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(WeaponsAble[WeaponIndex], false))
 		{
-			WeaponIndex = checked(WeaponIndex + 1);
+			WeaponIndex = WeaponIndex + 1;
 			runbool();
 		}
 	}
@@ -974,8 +970,8 @@ public class GunController : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator swipe()
 	{
-		((UnityEngine.Component)this).audio.clip = lazor;
-		((UnityEngine.Component)this).audio.Play();
+		audio.clip = lazor;
+		audio.Play();
 		swipea = true;
 		yield return new UnityEngine.WaitForSeconds(0.46f);
 		swipea = false;
