@@ -18,7 +18,7 @@ public class DestroyG : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator  pause (){
 		yield return new WaitForSeconds (time);
-		var fire1 = Instantiate (Explode, transform.position, transform.rotation);// Create The explosion animation
+		Instantiate (Explode, transform.position, transform.rotation);// Create The explosion animation
 		Destroy(gameObject);
 	}
 	public virtual void  Main (){

@@ -118,12 +118,12 @@ public class Follow : MonoBehaviour
 			}
 		}
 	
-	void ToggleVisibility(GameObject Thingy, bool ONorOFF)
+	void ToggleVisibility(GameObject model, bool visible)
 	{
-		Renderer[] renderers = Thingy.GetComponentsInChildren<Renderer>();
-		foreach (Renderer rendererY in renderers)
+		Renderer[] renderers = model.GetComponentsInChildren<Renderer>();
+		foreach (Renderer childRenderer in renderers)
 		{
-			rendererY.enabled = ONorOFF;
+			childRenderer.enabled = visible;
 		}
 	}
 	

@@ -19,10 +19,9 @@ public class NewBehaviourScript : MonoBehaviour
 
     public virtual void Update()
     {
-        var t = true;
         // ReadName runs, and starts a new download, every frame until a download finishes and
         // clears useurl.
-        if (this.useurl == t)
+        if (this.useurl)
         {
             this.ReadName();
         }
@@ -45,16 +44,17 @@ public class NewBehaviourScript : MonoBehaviour
         // The name is split on ';', and any part that starts with "url" once spaces are removed
         // gives the address.
         var nameSplit = name.Split(";"[0]);
-        string g;
+        string compact;
         
         foreach (var part in nameSplit)
         {
-            g = Regex.Replace(part, " ", string.Empty);
-            if (g.StartsWith("url"))
+            compact = Regex.Replace(part, " ", string.Empty);
+            if (compact.StartsWith("url"))
             {
-                // For "urlabc", the length is 6, so l is 3 and "abc" is taken after the prefix.
-                var l = g.Length - 3;
-                this.urlcode = g.Substring(3, l);
+                // For "urlabc", the length is 6, so addressLength is 3 and "abc" is taken after the
+                // prefix.
+                var addressLength = compact.Length - 3;
+                this.urlcode = compact.Substring(3, addressLength);
                 this.UrlPending = true;
                 this.StartCoroutine(this.DownloadIM());
             }
