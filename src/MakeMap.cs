@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
@@ -157,7 +156,7 @@ public class MakeMap : MonoBehaviour
             ActiveUrl = urlALT;
             urlChosen = true;
         }
-        TextureRequest = new WWW((string)RuntimeServices.Coerce(TexPicURL[listendTexPic], typeof(string)));
+        TextureRequest = new WWW((string)TexPicURL[listendTexPic]);
         yield return TextureRequest;
         LoadedTextures[listendTexPic] = TextureRequest.texture;
         asstex = true;
@@ -250,29 +249,15 @@ public class MakeMap : MonoBehaviour
         // The text is cut first at newlines and then at ';', so a statement ends at either one.
         // The checks below are separate ifs rather than else-ifs, so every matching branch runs
         // for a statement.
-        object lines = UnityRuntimeServices.Invoke(fileContents, "Split", new object[]
+        foreach (string line in ((string)fileContents).Split('\n'))
         {
-            "\n"[0]
-        }, typeof(MonoBehaviour));
-        System.Collections.IEnumerator lineEnumerator = UnityRuntimeServices.GetEnumerator(lines);
-        while (lineEnumerator.MoveNext())
-        {
-            object line = lineEnumerator.Current;
-            object statements = UnityRuntimeServices.Invoke(line, "Split", new object[]
+            foreach (string rawStatement in line.Split(';'))
             {
-                ";"[0]
-            }, typeof(MonoBehaviour));
-            UnityRuntimeServices.Update(lineEnumerator, line);
-            System.Collections.IEnumerator statementEnumerator = UnityRuntimeServices.GetEnumerator(statements);
-            while (statementEnumerator.MoveNext())
-            {
-                object rawStatement = statementEnumerator.Current;
                 // Only spaces are stripped, so "new Object = base_Flat" becomes
                 // "newObject=base_Flat", which is why the checks below use forms like
                 // "newObject=". Tabs and carriage returns stay in, so a line ending in "\r" no
                 // longer equals "Spawn(Object)".
-                string statement = Regex.Replace((string)RuntimeServices.Coerce(rawStatement, typeof(string)), " ", string.Empty);
-                UnityRuntimeServices.Update(statementEnumerator, rawStatement);
+                string statement = Regex.Replace(rawStatement, " ", string.Empty);
                 if (statement == "flag:gui=false")
                 {
                     guns2d.active = false;
@@ -364,7 +349,7 @@ public class MakeMap : MonoBehaviour
                     // back to -1.
                     if (lastmaa == -1)
                     {
-                        lastmaa = RuntimeServices.UnboxInt32(tempint);
+                        lastmaa = (int)tempint;
                     }
                     addUntilInt(tempint, listTesta.length, listTesta);
                     sortUntil(listTesta);
@@ -452,7 +437,7 @@ public class MakeMap : MonoBehaviour
                 // "=".
                 if (statement.StartsWith("Object.Mesh.texture.scale="))
                 {
-                    Debug.Log(RuntimeServices.op_Addition("I DID IT", statement.Substring(26, statement.Length - 26)));
+                    Debug.Log("I DID IT" + statement.Substring(26, statement.Length - 26));
                     textmore(statement.Substring(26, statement.Length - 26), statement.Substring(26, statement.Length - 26));
                 }
                 if (statement.StartsWith("Object.Mesh.texture="))
@@ -492,25 +477,11 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void ScriptFunc(object fileContents)
     {
-        object lines = UnityRuntimeServices.Invoke(fileContents, "Split", new object[]
+        foreach (string line in ((string)fileContents).Split('\n'))
         {
-            "\n"[0]
-        }, typeof(MonoBehaviour));
-        System.Collections.IEnumerator lineEnumerator = UnityRuntimeServices.GetEnumerator(lines);
-        while (lineEnumerator.MoveNext())
-        {
-            object line = lineEnumerator.Current;
-            object statements = UnityRuntimeServices.Invoke(line, "Split", new object[]
+            foreach (string rawStatement in line.Split(';'))
             {
-                ";"[0]
-            }, typeof(MonoBehaviour));
-            UnityRuntimeServices.Update(lineEnumerator, line);
-            System.Collections.IEnumerator statementEnumerator = UnityRuntimeServices.GetEnumerator(statements);
-            while (statementEnumerator.MoveNext())
-            {
-                object rawStatement = statementEnumerator.Current;
-                string statement = Regex.Replace((string)RuntimeServices.Coerce(rawStatement, typeof(string)), " ", string.Empty);
-                UnityRuntimeServices.Update(statementEnumerator, rawStatement);
+                string statement = Regex.Replace(rawStatement, " ", string.Empty);
                 if (statement.StartsWith("newObject="))
                 {
                     if (statement.EndsWith("base_Cube"))
@@ -599,7 +570,7 @@ public class MakeMap : MonoBehaviour
                 }
                 if (statement.StartsWith("Object.Mesh.texture.scale="))
                 {
-                    Debug.Log(RuntimeServices.op_Addition("I DID IT", statement.Substring(26, statement.Length - 26)));
+                    Debug.Log("I DID IT" + statement.Substring(26, statement.Length - 26));
                     textmore(statement.Substring(26, statement.Length - 26), statement.Substring(26, statement.Length - 26));
                 }
                 if (statement.StartsWith("Object.Mesh.texture="))
@@ -633,14 +604,14 @@ public class MakeMap : MonoBehaviour
     }
     public virtual void findob(object name)
     {
-        justspawned = GameObject.Find((string)RuntimeServices.Coerce(name, typeof(string)));
+        justspawned = GameObject.Find((string)name);
     }
     /// <summary>
     /// This uses the last number parsed by findint, so setfov must directly follow the parse.
     /// </summary>
     public virtual void setfov()
     {
-        Camera.main.fieldOfView = RuntimeServices.UnboxSingle(tempint);
+        Camera.main.fieldOfView = (int)tempint;
     }
     /// <summary>
     /// The result goes to Oplace, which SpawnOne reads. Each call to findint overwrites tempint, so
@@ -649,12 +620,12 @@ public class MakeMap : MonoBehaviour
     public virtual void findplace(object x, object y, object z)
     {
         findint(x, "loc");
-        object parsedX = tempint;
+        int parsedX = (int)tempint;
         findint(y, "loc");
-        object parsedY = tempint;
+        int parsedY = (int)tempint;
         findint(z, "loc");
-        object parsedZ = tempint;
-        Oplace = new Vector3(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(parsedY), RuntimeServices.UnboxSingle(parsedZ));
+        int parsedZ = (int)tempint;
+        Oplace = new Vector3(parsedX, parsedY, parsedZ);
     }
     /// <summary>
     /// This moves the current object directly instead of storing a spawn position.
@@ -662,12 +633,12 @@ public class MakeMap : MonoBehaviour
     public virtual void findplacelatter(object x, object y, object z)
     {
         findint(x, "loc");
-        object parsedX = tempint;
+        int parsedX = (int)tempint;
         findint(y, "loc");
-        object parsedY = tempint;
+        int parsedY = (int)tempint;
         findint(z, "loc");
-        object parsedZ = tempint;
-        justspawned.transform.position = new Vector3(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(parsedY), RuntimeServices.UnboxSingle(parsedZ));
+        int parsedZ = (int)tempint;
+        justspawned.transform.position = new Vector3(parsedX, parsedY, parsedZ);
     }
     /// <summary>
     /// This sets sprotation, which the next spawn uses. It stays in effect until it is set again or
@@ -676,23 +647,23 @@ public class MakeMap : MonoBehaviour
     public virtual void findrotate(object x, object y, object z)
     {
         findint(x, "rot");
-        object parsedX = tempint;
+        int parsedX = (int)tempint;
         findint(y, "rot");
-        object parsedY = tempint;
+        int parsedY = (int)tempint;
         findint(z, "rot");
-        object parsedZ = tempint;
-        sprotation.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(parsedY), RuntimeServices.UnboxSingle(parsedZ));
+        int parsedZ = (int)tempint;
+        sprotation.eulerAngles = new Vector3(parsedX, parsedY, parsedZ);
     }
     public virtual void findrotateLatter(object x, object y, object z)
     {
         findint(x, "rot");
-        object parsedX = tempint;
+        int parsedX = (int)tempint;
         findint(y, "rot");
-        object parsedY = tempint;
+        int parsedY = (int)tempint;
         findint(z, "rot");
-        object parsedZ = tempint;
-        sprotation.eulerAngles = new Vector3(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(parsedY), RuntimeServices.UnboxSingle(parsedZ));
-        justspawned.transform.rotation = Quaternion.Euler(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(parsedY), RuntimeServices.UnboxSingle(parsedZ));
+        int parsedZ = (int)tempint;
+        sprotation.eulerAngles = new Vector3(parsedX, parsedY, parsedZ);
+        justspawned.transform.rotation = Quaternion.Euler(parsedX, parsedY, parsedZ);
     }
     /// <summary>
     /// The result always goes to tempint and test2, even when parsing fails, and a failed parse
@@ -702,13 +673,13 @@ public class MakeMap : MonoBehaviour
     public virtual void findint(object text, object label)
     {
         int n = 0;
-        if (!Int32.TryParse((string)RuntimeServices.Coerce(text, typeof(string)), out n))
+        if (!Int32.TryParse((string)text, out n))
         {
-            Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition("Numbers only!", " "), label), " "), text));
+            Debug.Log("Numbers only! " + label + " " + text);
         }
         else
         {
-            Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", label, " "), n));
+            Debug.Log(label + " " + n);
         }
         test2 = n;
         tempint = n;
@@ -729,43 +700,43 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void setspawn()
     {
-        if (RuntimeServices.EqualityOperator(Otype, "cubeN"))
+        if (Equals(Otype, "cubeN"))
         {
             newobjectfrom = cube;
         }
-        if (RuntimeServices.EqualityOperator(Otype, "droidN"))
+        if (Equals(Otype, "droidN"))
         {
             newobjectfrom = droid;
         }
-        if (RuntimeServices.EqualityOperator(Otype, "text3N"))
+        if (Equals(Otype, "text3N"))
         {
             newobjectfrom = text3d;
         }
-        if (RuntimeServices.EqualityOperator(Otype, "null"))
+        if (Equals(Otype, "null"))
         {
             newobjectfrom = empty;
         }
-        if (RuntimeServices.EqualityOperator(Otype, "ballN"))
+        if (Equals(Otype, "ballN"))
         {
             newobjectfrom = ball;
         }
-        if (RuntimeServices.EqualityOperator(Otype, "flatN"))
+        if (Equals(Otype, "flatN"))
         {
             newobjectfrom = flat;
         }
-        if (RuntimeServices.EqualityOperator(Otype, "jeffA"))
+        if (Equals(Otype, "jeffA"))
         {
             newobjectfrom = airouge;
         }
-        if (RuntimeServices.EqualityOperator(Otype, "GoogleL"))
+        if (Equals(Otype, "GoogleL"))
         {
             newobjectfrom = meshgoogletext;
         }
-        if (RuntimeServices.EqualityOperator(Otype, "wakaN"))
+        if (Equals(Otype, "wakaN"))
         {
             newobjectfrom = meshwaka;
         }
-        if (RuntimeServices.EqualityOperator(Otype, "shroomN"))
+        if (Equals(Otype, "shroomN"))
         {
             newobjectfrom = meshshroom;
         }
@@ -784,9 +755,9 @@ public class MakeMap : MonoBehaviour
     public virtual void textmore(object scaleX, object scaleY)
     {
         findint(scaleX, "tex");
-        object parsedX = tempint;
+        int parsedX = (int)tempint;
         findint(scaleY, "tex");
-        justspawned.renderer.material.mainTextureScale = new Vector2(RuntimeServices.UnboxSingle(parsedX), RuntimeServices.UnboxSingle(tempint));
+        justspawned.renderer.material.mainTextureScale = new Vector2(parsedX, (int)tempint);
     }
     /// <summary>
     /// Only "Logo", "Grass" and "Wood" change the texture, and the match is case-sensitive. Any
@@ -794,15 +765,15 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void textit(object textureName)
     {
-        if (RuntimeServices.EqualityOperator(textureName, "Logo"))
+        if (Equals(textureName, "Logo"))
         {
             justspawned.renderer.material.mainTexture = textureLogo;
         }
-        if (RuntimeServices.EqualityOperator(textureName, "Grass"))
+        if (Equals(textureName, "Grass"))
         {
             justspawned.renderer.material.mainTexture = textureGrass;
         }
-        if (RuntimeServices.EqualityOperator(textureName, "Wood"))
+        if (Equals(textureName, "Wood"))
         {
             justspawned.renderer.material.mainTexture = textureWood;
         }
@@ -813,19 +784,19 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void ScaleIt(object amount, object axis)
     {
-        if (RuntimeServices.EqualityOperator(axis, "x"))
+        if (Equals(axis, "x"))
         {
             scalex = amount;
         }
-        if (RuntimeServices.EqualityOperator(axis, "y"))
+        if (Equals(axis, "y"))
         {
             scaley = amount;
         }
-        if (RuntimeServices.EqualityOperator(axis, "z"))
+        if (Equals(axis, "z"))
         {
             scalez = amount;
         }
-        justspawned.transform.localScale = new Vector3(RuntimeServices.UnboxSingle(scalex), RuntimeServices.UnboxSingle(scaley), RuntimeServices.UnboxSingle(scalez));
+        justspawned.transform.localScale = new Vector3(Convert.ToSingle(scalex), Convert.ToSingle(scaley), Convert.ToSingle(scalez));
     }
     /// <summary>
     /// The position is read again here from the stored x/y/z text, so the coordinates need not be
@@ -840,7 +811,7 @@ public class MakeMap : MonoBehaviour
         // The name is "fromMAP" followed by seven digits, each from 1 to 9 because the upper bound
         // of Random.Range on ints is exclusive, giving names such as "fromMAP3719254". Two spawns
         // can draw the same name.
-        justspawned.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("fromMAP", UnityEngine.Random.Range(1, 10)), UnityEngine.Random.Range(1, 10)), UnityEngine.Random.Range(1, 10)), UnityEngine.Random.Range(1, 10)), UnityEngine.Random.Range(1, 10)), UnityEngine.Random.Range(1, 10)), UnityEngine.Random.Range(1, 10));
+        justspawned.name = "fromMAP" + UnityEngine.Random.Range(1, 10) + UnityEngine.Random.Range(1, 10) + UnityEngine.Random.Range(1, 10) + UnityEngine.Random.Range(1, 10) + UnityEngine.Random.Range(1, 10) + UnityEngine.Random.Range(1, 10) + UnityEngine.Random.Range(1, 10);
         // Each spawned object is recorded so that RESET can destroy it before the scene is
         // rebuilt.
         DeleteObj.Add(justspawned);
@@ -852,15 +823,15 @@ public class MakeMap : MonoBehaviour
     }
     public virtual void sortUntil(object list)
     {
-        UnityRuntimeServices.Invoke(list, "Sort", new object[] { }, typeof(MonoBehaviour));
+        ((Array)list).Sort();
     }
     public virtual void addUntilInt(object n, object min, object list)
     {
-        UnityRuntimeServices.Invoke(list, "Push", new object[] { n }, typeof(MonoBehaviour));
+        ((Array)list).Push(n);
     }
     public virtual void addUntilString(object text, object n, object min, object list)
     {
-        UnityRuntimeServices.Invoke(list, "Push", new object[] { text }, typeof(MonoBehaviour));
+        ((Array)list).Push(text);
     }
     /// <summary>
     /// Every field the script reads is returned to its default here, so a rerun does not inherit
@@ -868,12 +839,9 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void RESET()
     {
-        System.Collections.IEnumerator spawnedEnumerator = UnityRuntimeServices.GetEnumerator(DeleteObj);
-        while (spawnedEnumerator.MoveNext())
+        foreach (UnityEngine.Object spawned in DeleteObj)
         {
-            object spawned = spawnedEnumerator.Current;
-            UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(spawned, typeof(UnityEngine.Object)));
-            UnityRuntimeServices.Update(spawnedEnumerator, spawned);
+            UnityEngine.Object.Destroy(spawned);
         }
         test1 = string.Empty;
         test2 = 0;
