@@ -579,10 +579,7 @@ public class GunController : UnityEngine.MonoBehaviour
 		{
 			TextObj = "Cube";
 			cube = UnityEngine.GameObject.CreatePrimitive(UnityEngine.PrimitiveType.Cube);
-			UnityScript.Lang.UnityRuntimeServices.Invoke(cube, "AddComponent", new object[1]
-			{
-				typeof(UnityEngine.Rigidbody)
-			}, typeof(UnityEngine.MonoBehaviour));
+			((UnityEngine.GameObject)cube).AddComponent(typeof(UnityEngine.Rigidbody));
 		}
 		if (objectsel == 1)
 		{
@@ -624,61 +621,24 @@ public class GunController : UnityEngine.MonoBehaviour
 		// The position and rotation taken from the player are overwritten just below by the camera
 		// pose, so the spawn point ends up 2 units up and 7 units ahead of the camera in its local
 		// axes.
+		UnityEngine.GameObject cubeObject = (UnityEngine.GameObject)cube;
 		UnityEngine.Quaternion playerRotation = player.transform.rotation;
 		float spawnHeight = player.transform.position.y + 3;
-		object cubeTransform = UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "transform");
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(cubeTransform, "rotation", playerRotation);
-		UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[1]
-		{
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cube, "transform", cubeTransform)
-		});
-		UnityEngine.Vector3 playerPosition = new UnityEngine.Vector3(player.transform.position.x, spawnHeight, player.transform.position.z);
-		object cubeTransform2 = UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "transform");
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(cubeTransform2, "position", playerPosition);
-		UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[1]
-		{
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cube, "transform", cubeTransform2)
-		});
-		UnityEngine.Vector3 cameraPosition = theCamera.transform.position;
-		object cubeObject = UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "gameObject");
-		object objectTransform = UnityScript.Lang.UnityRuntimeServices.GetProperty(cubeObject, "transform");
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(objectTransform, "position", cameraPosition);
-		UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[2]
-		{
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cubeObject, "transform", objectTransform),
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cube, "gameObject", cubeObject)
-		});
-		UnityEngine.Quaternion cameraRotation = theCamera.transform.rotation;
-		object cubeObject2 = UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "gameObject");
-		object objectTransform2 = UnityScript.Lang.UnityRuntimeServices.GetProperty(cubeObject2, "transform");
-		Boo.Lang.Runtime.RuntimeServices.SetProperty(objectTransform2, "rotation", cameraRotation);
-		UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[2]
-		{
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cubeObject2, "transform", objectTransform2),
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cube, "gameObject", cubeObject2)
-		});
-		UnityScript.Lang.UnityRuntimeServices.Invoke(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "gameObject"), "transform"), "Translate", new object[3]
-		{
-			0f,
-			2f,
-			7f
-		}, typeof(UnityEngine.MonoBehaviour));
+		cubeObject.transform.rotation = playerRotation;
+		cubeObject.transform.position = new UnityEngine.Vector3(player.transform.position.x, spawnHeight, player.transform.position.z);
+		cubeObject.gameObject.transform.position = theCamera.transform.position;
+		cubeObject.gameObject.transform.rotation = theCamera.transform.rotation;
+		cubeObject.gameObject.transform.Translate(0f, 2f, 7f);
 		// Index 0 is skipped because the primitive is already in the scene, and index 1 is cloned
 		// below without having its velocity zeroed.
 		if (objectsel != 0 && objectsel != 1)
 		{
-			UnityEngine.Vector3 stillVelocity = new UnityEngine.Vector3(0, 0, 0);
-			object cubeBody = UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "rigidbody");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(cubeBody, "velocity", stillVelocity);
-			UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[1]
-			{
-				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(cube, "rigidbody", cubeBody)
-			});
-			UnityEngine.Object.Instantiate((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(cube, typeof(UnityEngine.Object)), (UnityEngine.Vector3)UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "transform"), "position"), (UnityEngine.Quaternion)UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "transform"), "rotation"));
+			cubeObject.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
+			UnityEngine.Object.Instantiate(cubeObject, cubeObject.transform.position, cubeObject.transform.rotation);
 		}
 		if (objectsel == 1)
 		{
-			UnityEngine.Object.Instantiate((UnityEngine.Object)Boo.Lang.Runtime.RuntimeServices.Coerce(cube, typeof(UnityEngine.Object)), (UnityEngine.Vector3)UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "transform"), "position"), (UnityEngine.Quaternion)UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(cube, "transform"), "rotation"));
+			UnityEngine.Object.Instantiate(cubeObject, cubeObject.transform.position, cubeObject.transform.rotation);
 		}
 	}
 
@@ -709,10 +669,7 @@ public class GunController : UnityEngine.MonoBehaviour
 		{
 			TextObj = "Cube";
 			cube = UnityEngine.GameObject.CreatePrimitive(UnityEngine.PrimitiveType.Cube);
-			UnityScript.Lang.UnityRuntimeServices.Invoke(cube, "AddComponent", new object[1]
-			{
-				typeof(UnityEngine.Rigidbody)
-			}, typeof(UnityEngine.MonoBehaviour));
+			((UnityEngine.GameObject)cube).AddComponent(typeof(UnityEngine.Rigidbody));
 		}
 		if (objectsel == 1)
 		{
@@ -951,7 +908,7 @@ public class GunController : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void weptestbool()
 	{
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(WeaponsAble[WeaponIndex], false))
+		if (Equals(WeaponsAble[WeaponIndex], false))
 		{
 			WeaponIndex = WeaponIndex + 1;
 			runbool();
