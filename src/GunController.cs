@@ -537,15 +537,7 @@ public class GunController : UnityEngine.MonoBehaviour
 	{
 		if (grow)
 		{
-			UnityEngine.Vector3 scale = TargetObject.transform.localScale;
-			scale.x += 0.2f;
-			TargetObject.transform.localScale = scale;
-			scale = TargetObject.transform.localScale;
-			scale.y += 0.2f;
-			TargetObject.transform.localScale = scale;
-			scale = TargetObject.transform.localScale;
-			scale.z += 0.2f;
-			TargetObject.transform.localScale = scale;
+			TargetObject.transform.localScale += new UnityEngine.Vector3(0.2f, 0.2f, 0.2f);
 			if (TargetObject.rigidbody != null)
 			{
 				TargetObject.rigidbody.mass = TargetObject.rigidbody.mass + 0.4f;
@@ -553,15 +545,7 @@ public class GunController : UnityEngine.MonoBehaviour
 		}
 		if (grow == false && TargetObject.transform.localScale.x > 0.3f)
 		{
-			UnityEngine.Vector3 scale = TargetObject.transform.localScale;
-			scale.x -= 0.2f;
-			TargetObject.transform.localScale = scale;
-			scale = TargetObject.transform.localScale;
-			scale.y -= 0.2f;
-			TargetObject.transform.localScale = scale;
-			scale = TargetObject.transform.localScale;
-			scale.z -= 0.2f;
-			TargetObject.transform.localScale = scale;
+			TargetObject.transform.localScale -= new UnityEngine.Vector3(0.2f, 0.2f, 0.2f);
 			if (TargetObject.rigidbody != null)
 			{
 				TargetObject.rigidbody.mass = TargetObject.rigidbody.mass - 0.4f;

@@ -43,7 +43,7 @@ public class NewBehaviourScript : MonoBehaviour
         var name = this.gameObject.name;
         // The name is split on ';', and any part that starts with "url" once spaces are removed
         // gives the address.
-        var nameSplit = name.Split(";"[0]);
+        var nameSplit = name.Split(';');
         string compact;
         
         foreach (var part in nameSplit)
