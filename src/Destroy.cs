@@ -14,6 +14,4 @@ public class Destroy : MonoBehaviour {
 		yield return new WaitForSeconds (2);
 		Destroy(gameObject);
 	}
-	public virtual void  Main (){
-	}
 }

@@ -21,6 +21,4 @@ public class DestroyG : MonoBehaviour {
 		Instantiate (Explode, transform.position, transform.rotation);// Create The explosion animation
 		Destroy(gameObject);
 	}
-	public virtual void  Main (){
-	}
 }

@@ -16,7 +16,4 @@ public class Move : UnityEngine.MonoBehaviour {
 		if (type ==1)
 		rigidbody.AddForce ((CameraTransform.forward) * 4);
 	}
-
-	public virtual void  Main (){
-	}
 }

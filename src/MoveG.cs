@@ -20,7 +20,4 @@ public class MoveG : UnityEngine.MonoBehaviour {
 		}
 		FrameCount += 1;
 	}
-
-	public virtual void  Main (){
-	}
 }

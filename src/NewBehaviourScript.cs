@@ -72,8 +72,4 @@ public class NewBehaviourScript : MonoBehaviour
         this.Picture = www.texture;
         this.useurl = false;
     }
-
-    public virtual void Main()
-    {
-    }
 }
