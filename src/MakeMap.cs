@@ -1,7 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
 using UnityEngine;
-using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
 
 [Serializable]
