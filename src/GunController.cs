@@ -41,7 +41,7 @@ public class GunController : UnityEngine.MonoBehaviour
 
 	public UnityEngine.Texture2D Bulletex;
 
-	public object ForwardDirection;
+	public UnityEngine.Vector3 ForwardDirection;
 
 	public UnityEngine.Transform abcsholder;
 
@@ -179,7 +179,7 @@ public class GunController : UnityEngine.MonoBehaviour
 
 	public int OverlayIndex = 0;
 
-	public object cube;
+	public UnityEngine.GameObject cube;
 
 	public UnityEngine.GameObject invmenutestb;
 
@@ -466,9 +466,9 @@ public class GunController : UnityEngine.MonoBehaviour
 			audio.clip = G19;
 			audio.Play();
 			ForwardDirection = akflash2.transform.TransformDirection(UnityEngine.Vector3.forward);
-			if (UnityEngine.Physics.Raycast(akflash2.transform.position, (UnityEngine.Vector3)ForwardDirection, out hitgun, 100) && hitgun.collider.gameObject.rigidbody != null)
+			if (UnityEngine.Physics.Raycast(akflash2.transform.position, ForwardDirection, out hitgun, 100) && hitgun.collider.gameObject.rigidbody != null)
 			{
-				hitgun.collider.gameObject.rigidbody.AddForce((UnityEngine.Vector3)ForwardDirection * 100);
+				hitgun.collider.gameObject.rigidbody.AddForce(ForwardDirection * 100);
 				UnityEngine.Debug.Log("NOE!");
 			}
 		}
@@ -478,9 +478,9 @@ public class GunController : UnityEngine.MonoBehaviour
 			audio.clip = M16;
 			audio.Play();
 			ForwardDirection = akflash.transform.TransformDirection(UnityEngine.Vector3.forward);
-			if (UnityEngine.Physics.Raycast(akflash.transform.position, (UnityEngine.Vector3)ForwardDirection, out hitgun, 100) && hitgun.collider.gameObject.rigidbody != null)
+			if (UnityEngine.Physics.Raycast(akflash.transform.position, ForwardDirection, out hitgun, 100) && hitgun.collider.gameObject.rigidbody != null)
 			{
-				hitgun.collider.gameObject.rigidbody.AddForce((UnityEngine.Vector3)ForwardDirection * 500);
+				hitgun.collider.gameObject.rigidbody.AddForce(ForwardDirection * 500);
 				UnityEngine.Debug.Log("YEAH!");
 			}
 		}
@@ -563,7 +563,7 @@ public class GunController : UnityEngine.MonoBehaviour
 		{
 			TextObj = "Cube";
 			cube = UnityEngine.GameObject.CreatePrimitive(UnityEngine.PrimitiveType.Cube);
-			((UnityEngine.GameObject)cube).AddComponent(typeof(UnityEngine.Rigidbody));
+			cube.AddComponent(typeof(UnityEngine.Rigidbody));
 		}
 		if (objectsel == 1)
 		{
@@ -605,24 +605,23 @@ public class GunController : UnityEngine.MonoBehaviour
 		// The position and rotation taken from the player are overwritten just below by the camera
 		// pose, so the spawn point ends up 2 units up and 7 units ahead of the camera in its local
 		// axes.
-		UnityEngine.GameObject cubeObject = (UnityEngine.GameObject)cube;
 		UnityEngine.Quaternion playerRotation = player.transform.rotation;
 		float spawnHeight = player.transform.position.y + 3;
-		cubeObject.transform.rotation = playerRotation;
-		cubeObject.transform.position = new UnityEngine.Vector3(player.transform.position.x, spawnHeight, player.transform.position.z);
-		cubeObject.gameObject.transform.position = theCamera.transform.position;
-		cubeObject.gameObject.transform.rotation = theCamera.transform.rotation;
-		cubeObject.gameObject.transform.Translate(0f, 2f, 7f);
+		cube.transform.rotation = playerRotation;
+		cube.transform.position = new UnityEngine.Vector3(player.transform.position.x, spawnHeight, player.transform.position.z);
+		cube.gameObject.transform.position = theCamera.transform.position;
+		cube.gameObject.transform.rotation = theCamera.transform.rotation;
+		cube.gameObject.transform.Translate(0f, 2f, 7f);
 		// Index 0 is skipped because the primitive is already in the scene, and index 1 is cloned
 		// below without having its velocity zeroed.
 		if (objectsel != 0 && objectsel != 1)
 		{
-			cubeObject.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
-			UnityEngine.Object.Instantiate(cubeObject, cubeObject.transform.position, cubeObject.transform.rotation);
+			cube.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
+			UnityEngine.Object.Instantiate(cube, cube.transform.position, cube.transform.rotation);
 		}
 		if (objectsel == 1)
 		{
-			UnityEngine.Object.Instantiate(cubeObject, cubeObject.transform.position, cubeObject.transform.rotation);
+			UnityEngine.Object.Instantiate(cube, cube.transform.position, cube.transform.rotation);
 		}
 	}
 
@@ -653,7 +652,7 @@ public class GunController : UnityEngine.MonoBehaviour
 		{
 			TextObj = "Cube";
 			cube = UnityEngine.GameObject.CreatePrimitive(UnityEngine.PrimitiveType.Cube);
-			((UnityEngine.GameObject)cube).AddComponent(typeof(UnityEngine.Rigidbody));
+			cube.AddComponent(typeof(UnityEngine.Rigidbody));
 		}
 		if (objectsel == 1)
 		{

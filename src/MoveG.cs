@@ -2,7 +2,7 @@
 public class MoveG : UnityEngine.MonoBehaviour {
 	public UnityEngine.GameObject OwnerObject;
 
-	public object CameraTransform;
+	public UnityEngine.Transform CameraTransform;
 	public int FrameCount;
 
 	public virtual void  Start (){
@@ -11,12 +11,11 @@ public class MoveG : UnityEngine.MonoBehaviour {
 
 	// Update is called once per frame
 	public virtual void  Update (){
-		UnityEngine.Transform view = (UnityEngine.Transform)CameraTransform;
-		rigidbody.AddForce ((view.forward) * 3);
+		rigidbody.AddForce ((CameraTransform.forward) * 3);
 		// Forward force of 3 applies every frame, and from frame 51 on a small downward pull is
 		// added too.
 		if (FrameCount > 50){
-			rigidbody.AddForce ((view.up) * -0.2f);
+			rigidbody.AddForce ((CameraTransform.up) * -0.2f);
 		}
 		FrameCount += 1;
 	}

@@ -73,7 +73,7 @@ public class GunControllerTests
     {
         var gun = Play.Started().Gun;
         Play.Click(Play.Spawn);
-        var cube = (GameObject)gun.cube;
+        var cube = gun.cube;
         cube.rigidbody.isKinematic = true;
         foreach (var name in new[] { "fromMAP1234567", "Ch_Plane" })
         {
@@ -100,7 +100,7 @@ public class GunControllerTests
         }
         Assert.Equal(new[] { "Droid", "Google", "Mushroom", "Waka Waka", "Ragdoll", "Shroom", "Cube" }, names);
         Play.Click(Play.Spawn);
-        var cube = (GameObject)gun.cube;
+        var cube = gun.cube;
         Assert.Equal("(0.0, 70.0, -28.0)", cube.transform.position.ToString());
         Assert.True(cube.rigidbody != null && gun.networkobj2.active);
         Play.Click(Play.Change);
@@ -120,7 +120,7 @@ public class GunControllerTests
         Play.Tool(1);
         Play.Click(Play.Spawn);
         Assert.False(gun.infloat);
-        gun.TargetObject = (GameObject)gun.cube;
+        gun.TargetObject = gun.cube;
         Play.Click(Play.Spawn);
         Host.Frame();
         var held = gun.HeldObject.transform;
@@ -142,7 +142,7 @@ public class GunControllerTests
     {
         var gun = Play.Started().Gun;
         Play.Click(Play.Spawn);
-        var cube = gun.TargetObject = (GameObject)gun.cube;
+        var cube = gun.TargetObject = gun.cube;
         Play.Tool(2);
         Play.Click(Play.Spawn);
         Assert.Equal((1.2f, 1.4f, 1f), (cube.transform.localScale.y, cube.rigidbody.mass, gun.rigidbody.mass));
@@ -200,7 +200,7 @@ public class GunControllerTests
     {
         var gun = Play.Started().Gun;
         Play.Click(Play.Spawn);
-        var target = ((GameObject)gun.cube).rigidbody;
+        var target = gun.cube.rigidbody;
         target.useGravity = false;
         target.transform.position = new Vector3(0, 68, -25);
         target.transform.rotation = Quaternion.Euler(0, 90, 0);
