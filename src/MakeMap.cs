@@ -33,7 +33,7 @@ public class MakeMap : MonoBehaviour
     public GameObject playreset;
     public GameObject guns2d;
 
-    public object fileContents;
+    public string fileContents;
 
     public Array LoadedTextures = new Array();
 
@@ -112,17 +112,17 @@ public class MakeMap : MonoBehaviour
     public GameObject meshshroom;
     public GameObject newobjectfrom;
 
-    public object temptextx;
+    public string temptextx;
 
-    public object temptexty;
+    public string temptexty;
 
-    public object temptextz;
+    public string temptextz;
 
-    public object temprotx;
+    public string temprotx;
 
-    public object temproty;
+    public string temproty;
 
-    public object temprotz;
+    public string temprotz;
 
     public WWW TextureRequest;
 
@@ -248,7 +248,7 @@ public class MakeMap : MonoBehaviour
         // The text is cut first at newlines and then at ';', so a statement ends at either one.
         // The checks below are separate ifs rather than else-ifs, so every matching branch runs
         // for a statement.
-        foreach (string line in ((string)fileContents).Split('\n'))
+        foreach (string line in fileContents.Split('\n'))
         {
             foreach (string rawStatement in line.Split(';'))
             {
@@ -474,9 +474,9 @@ public class MakeMap : MonoBehaviour
     /// This is a smaller command set than Script. It has no flags, attach, Camera, Event or
     /// SetLocationLatter handling, but it adds base_Ball and Object.ghost().
     /// </summary>
-    public virtual void ScriptFunc(object fileContents)
+    public virtual void ScriptFunc(string fileContents)
     {
-        foreach (string line in ((string)fileContents).Split('\n'))
+        foreach (string line in fileContents.Split('\n'))
         {
             foreach (string rawStatement in line.Split(';'))
             {
@@ -601,9 +601,9 @@ public class MakeMap : MonoBehaviour
             }
         }
     }
-    public virtual void findob(object name)
+    public virtual void findob(string name)
     {
-        justspawned = GameObject.Find((string)name);
+        justspawned = GameObject.Find(name);
     }
     /// <summary>
     /// This uses the last number parsed by findint, so setfov must directly follow the parse.
@@ -616,7 +616,7 @@ public class MakeMap : MonoBehaviour
     /// The result goes to Oplace, which SpawnOne reads. Each call to findint overwrites tempint, so
     /// every value is copied out before the next parse.
     /// </summary>
-    public virtual void findplace(object x, object y, object z)
+    public virtual void findplace(string x, string y, string z)
     {
         findint(x, "loc");
         int parsedX = (int)tempint;
@@ -629,7 +629,7 @@ public class MakeMap : MonoBehaviour
     /// <summary>
     /// This moves the current object directly instead of storing a spawn position.
     /// </summary>
-    public virtual void findplacelatter(object x, object y, object z)
+    public virtual void findplacelatter(string x, string y, string z)
     {
         findint(x, "loc");
         int parsedX = (int)tempint;
@@ -643,7 +643,7 @@ public class MakeMap : MonoBehaviour
     /// This sets sprotation, which the next spawn uses. It stays in effect until it is set again or
     /// RESET runs.
     /// </summary>
-    public virtual void findrotate(object x, object y, object z)
+    public virtual void findrotate(string x, string y, string z)
     {
         findint(x, "rot");
         int parsedX = (int)tempint;
@@ -653,7 +653,7 @@ public class MakeMap : MonoBehaviour
         int parsedZ = (int)tempint;
         sprotation.eulerAngles = new Vector3(parsedX, parsedY, parsedZ);
     }
-    public virtual void findrotateLatter(object x, object y, object z)
+    public virtual void findrotateLatter(string x, string y, string z)
     {
         findint(x, "rot");
         int parsedX = (int)tempint;
@@ -669,10 +669,10 @@ public class MakeMap : MonoBehaviour
     /// leaves 0. So "-1" gives -1, while "1.5" or "abc" log "Numbers only!" and give 0. Only whole
     /// numbers are accepted.
     /// </summary>
-    public virtual void findint(object text, object label)
+    public virtual void findint(string text, string label)
     {
         int n = 0;
-        if (!Int32.TryParse((string)text, out n))
+        if (!Int32.TryParse(text, out n))
         {
             Debug.Log("Numbers only! " + label + " " + text);
         }
@@ -751,7 +751,7 @@ public class MakeMap : MonoBehaviour
         scaley = justspawned.transform.localScale.y;
         scalez = justspawned.transform.localScale.z;
     }
-    public virtual void textmore(object scaleX, object scaleY)
+    public virtual void textmore(string scaleX, string scaleY)
     {
         findint(scaleX, "tex");
         int parsedX = (int)tempint;
@@ -820,17 +820,17 @@ public class MakeMap : MonoBehaviour
         listTesta = new Array();
         listTestb = new Array();
     }
-    public virtual void sortUntil(object list)
+    public virtual void sortUntil(Array list)
     {
-        ((Array)list).Sort();
+        list.Sort();
     }
-    public virtual void addUntilInt(object n, object min, object list)
+    public virtual void addUntilInt(object n, object min, Array list)
     {
-        ((Array)list).Push(n);
+        list.Push(n);
     }
-    public virtual void addUntilString(object text, object n, object min, object list)
+    public virtual void addUntilString(object text, object n, object min, Array list)
     {
-        ((Array)list).Push(text);
+        list.Push(text);
     }
     /// <summary>
     /// Every field the script reads is returned to its default here, so a rerun does not inherit
