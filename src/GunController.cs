@@ -323,7 +323,7 @@ public class GunController : UnityEngine.MonoBehaviour
 					GunName = "Dueling Sword";
 					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), swordtex))
 					{
-						StartCoroutine_Auto(swipe());
+						StartCoroutine(swipe());
 						swordmodel.active = true;
 					}
 				}
@@ -332,7 +332,7 @@ public class GunController : UnityEngine.MonoBehaviour
 					GunName = "Controlled Grenades";
 					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), Grenade))
 					{
-						StartCoroutine_Auto(Throwtest());
+						StartCoroutine(Throwtest());
 					}
 				}
 				if (WeaponIndex == 6)
@@ -340,7 +340,7 @@ public class GunController : UnityEngine.MonoBehaviour
 					GunName = "Machine Gun";
 					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), Bulletex))
 					{
-						StartCoroutine_Auto(Bullettest());
+						StartCoroutine(Bullettest());
 					}
 				}
 				if (WeaponIndex == 7)
@@ -348,7 +348,7 @@ public class GunController : UnityEngine.MonoBehaviour
 					GunName = "Pistol";
 					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width - 130, 10, 120, 120), Bulletex))
 					{
-						StartCoroutine_Auto(Bullettest());
+						StartCoroutine(Bullettest());
 					}
 				}
 				if (WeaponIndex == 8)

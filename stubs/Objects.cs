@@ -261,8 +261,6 @@ namespace UnityEngine
             coroutine.Step();
             return coroutine;
         }
-
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
     }
 
     public sealed class Coroutine
