@@ -714,8 +714,8 @@ public class GunController : UnityEngine.MonoBehaviour
 		{
 			if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Menu) && onego)
 			{
-				nopause = nopause == false;
-				invpause.active = nopause == false;
+				nopause = !nopause;
+				invpause.active = !nopause;
 			}
 			UnityEngine.Debug.Log("Everythingisgone!");
 			Pgun.active = false;
@@ -831,8 +831,8 @@ public class GunController : UnityEngine.MonoBehaviour
 		}
 		if (useguns && UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Menu) && onego)
 		{
-			nopause = nopause == false;
-			invpause.active = nopause == false;
+			nopause = !nopause;
+			invpause.active = !nopause;
 		}
 		renderer.enabled = false;
 		// While something is held, it is put back 1 unit up and 3 units ahead of playerLocation
