@@ -61,7 +61,7 @@ public class MakeMap : MonoBehaviour
 
     public object Oname;
 
-    public object Otype;
+    public string Otype;
 
     public object Oplace;
 
@@ -699,43 +699,43 @@ public class MakeMap : MonoBehaviour
     /// </summary>
     public virtual void setspawn()
     {
-        if (Equals(Otype, "cubeN"))
+        if (Otype == "cubeN")
         {
             newobjectfrom = cube;
         }
-        if (Equals(Otype, "droidN"))
+        if (Otype == "droidN")
         {
             newobjectfrom = droid;
         }
-        if (Equals(Otype, "text3N"))
+        if (Otype == "text3N")
         {
             newobjectfrom = text3d;
         }
-        if (Equals(Otype, "null"))
+        if (Otype == "null")
         {
             newobjectfrom = empty;
         }
-        if (Equals(Otype, "ballN"))
+        if (Otype == "ballN")
         {
             newobjectfrom = ball;
         }
-        if (Equals(Otype, "flatN"))
+        if (Otype == "flatN")
         {
             newobjectfrom = flat;
         }
-        if (Equals(Otype, "jeffA"))
+        if (Otype == "jeffA")
         {
             newobjectfrom = airouge;
         }
-        if (Equals(Otype, "GoogleL"))
+        if (Otype == "GoogleL")
         {
             newobjectfrom = meshgoogletext;
         }
-        if (Equals(Otype, "wakaN"))
+        if (Otype == "wakaN")
         {
             newobjectfrom = meshwaka;
         }
-        if (Equals(Otype, "shroomN"))
+        if (Otype == "shroomN")
         {
             newobjectfrom = meshshroom;
         }
@@ -762,17 +762,17 @@ public class MakeMap : MonoBehaviour
     /// Only "Logo", "Grass" and "Wood" change the texture, and the match is case-sensitive. Any
     /// other name leaves the material as it is.
     /// </summary>
-    public virtual void textit(object textureName)
+    public virtual void textit(string textureName)
     {
-        if (Equals(textureName, "Logo"))
+        if (textureName == "Logo")
         {
             justspawned.renderer.material.mainTexture = textureLogo;
         }
-        if (Equals(textureName, "Grass"))
+        if (textureName == "Grass")
         {
             justspawned.renderer.material.mainTexture = textureGrass;
         }
-        if (Equals(textureName, "Wood"))
+        if (textureName == "Wood")
         {
             justspawned.renderer.material.mainTexture = textureWood;
         }
@@ -781,17 +781,17 @@ public class MakeMap : MonoBehaviour
     /// All three axes are rewritten on every call. The one named by axis takes the new amount, and
     /// the other two keep their stored values.
     /// </summary>
-    public virtual void ScaleIt(object amount, object axis)
+    public virtual void ScaleIt(object amount, string axis)
     {
-        if (Equals(axis, "x"))
+        if (axis == "x")
         {
             scalex = amount;
         }
-        if (Equals(axis, "y"))
+        if (axis == "y")
         {
             scaley = amount;
         }
-        if (Equals(axis, "z"))
+        if (axis == "z")
         {
             scalez = amount;
         }
