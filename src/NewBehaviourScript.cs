@@ -51,10 +51,8 @@ public class NewBehaviourScript : MonoBehaviour
             compact = Regex.Replace(part, " ", string.Empty);
             if (compact.StartsWith("url"))
             {
-                // For "urlabc", the length is 6, so addressLength is 3 and "abc" is taken after the
-                // prefix.
-                var addressLength = compact.Length - 3;
-                this.urlcode = compact.Substring(3, addressLength);
+                // For "urlabc", the length is 6, so 3 characters, "abc", are taken after the prefix.
+                this.urlcode = compact.Substring(3, compact.Length - 3);
                 this.UrlPending = true;
                 this.StartCoroutine(this.DownloadIM());
             }
