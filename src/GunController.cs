@@ -270,7 +270,7 @@ public class GunController : UnityEngine.MonoBehaviour
 						// last placed it.
 						HeldObject.rigidbody.isKinematic = false;
 						infloat = false;
-						HeldObject.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
+						HeldObject.rigidbody.velocity = UnityEngine.Vector3.zero;
 						HeldObject.rigidbody.useGravity = true;
 						HeldObject.rigidbody.isKinematic = false;
 					}
@@ -616,7 +616,7 @@ public class GunController : UnityEngine.MonoBehaviour
 		// below without having its velocity zeroed.
 		if (objectsel != 0 && objectsel != 1)
 		{
-			cube.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
+			cube.rigidbody.velocity = UnityEngine.Vector3.zero;
 			UnityEngine.Object.Instantiate(cube, cube.transform.position, cube.transform.rotation);
 		}
 		if (objectsel == 1)
@@ -637,7 +637,7 @@ public class GunController : UnityEngine.MonoBehaviour
 		rocketObject.gameObject.transform.position = theCamera.transform.position;
 		rocketObject.gameObject.transform.rotation = theCamera.transform.rotation;
 		rocketObject.gameObject.transform.Translate(0.1f, -0.1f, 1f);
-		rocketObject.rigidbody.velocity = new UnityEngine.Vector3(0, 0, 0);
+		rocketObject.rigidbody.velocity = UnityEngine.Vector3.zero;
 		UnityEngine.Object.Instantiate(RocketPrefab, rocketObject.transform.position, rocketObject.transform.rotation);
 	}
 
