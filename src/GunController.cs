@@ -451,7 +451,7 @@ public class GunController : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator Bullettest()
 	{
-		UnityEngine.RaycastHit hitgun = default(UnityEngine.RaycastHit);
+		UnityEngine.RaycastHit hitgun;
 		if (WeaponIndex == 6)
 		{
 			akflash.active = true;
